@@ -543,11 +543,11 @@ public partial class Camera_Script : MonoBehaviour
     public virtual void AddListenerToggleGroupPins(Toggle toggle, string grName)
     {
         // Same as the group toggle: clears earlier runtime listeners so each click calls
-        // showHideGroupPin once, with the relation captured per call.
+        // showHideGroupPins once, with the relation captured per call.
         toggle.onValueChanged.RemoveAllListeners();
         toggle.onValueChanged.AddListener(((bool onBtnValueChanged) => {
             var groupName = grName;
-            showHideGroupPin(groupName);
+            showHideGroupPins(groupName);
         }
         ));
     }

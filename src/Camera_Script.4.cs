@@ -4,6 +4,7 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityScript.Lang;
+using Array = System.Array;
 
 public partial class Camera_Script : MonoBehaviour
 {
@@ -297,14 +298,14 @@ public partial class Camera_Script : MonoBehaviour
 	{
 		// A new selection object is made per call, so each listener keeps its own POV number and
 		// button slot.
-		Camera_Script.PovSelection selection = new Camera_Script.PovSelection();
-		selection.povNumb = pov_numb;
-		selection.povButtonN = povButtonN;
+		Camera_Script.FramePovState selection = new Camera_Script.FramePovState();
+		selection.firstValue = pov_numb;
+		selection.secondValue = povButtonN;
 		// createPovButtons runs on every showPovPanel call and reuses the same five buttons, so
 		// runtime listeners are cleared first. Otherwise each opening would add one more handler
 		// per button.
 		button.onClick.RemoveAllListeners();
-		button.onClick.AddListener(new UnityEngine.Events.UnityAction(new Camera_Script.PovClickListener(this, selection).Invoke));
+		button.onClick.AddListener(new UnityEngine.Events.UnityAction(new Camera_Script.FramePovAction(this, selection).Invoke));
 	}
 
 	public virtual void showPovPanel()

@@ -83,7 +83,7 @@ public partial class Camera_Script : MonoBehaviour
 				}
 				string sceneRowEnName = (string)s[1];
 				sceneNamesIds.Add(sceneId);
-				// The English title is kept as the scene name for SceneManager.LoadScene, and the
+				// The English title is kept as the scene name for load_scene, and the
 				// localized string is only displayed.
 				sceneNamesNames.Add(sceneRowEnName);
 				sceneNamesImages.Add(sceneRowSpecialString);
@@ -174,12 +174,7 @@ public partial class Camera_Script : MonoBehaviour
 	{
 		// Listeners are cleared first so a reused button opens only one scene.
 		button.onClick.RemoveAllListeners();
-		button.onClick.AddListener(() =>
-		{
-			// Hidden models are restored before the scene loads.
-			unhideAll();
-			SceneManager.LoadScene(sceneName);
-		});
+		button.onClick.AddListener(() => load_scene(scId, sceneName));
 	}
 
 	public virtual void musclesLayersModeSwitch()

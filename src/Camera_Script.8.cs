@@ -257,36 +257,11 @@ public partial class Camera_Script : MonoBehaviour {
 	}
 	
     /// <summary>
-    /// The steps after the first yield run only once the additive load has completed. The new scene
-    /// must contain an object named "Region", because GameObject.Find returns null otherwise.
+    /// The region load is the CameraLoadGenerator coroutine, as the UnityScript compiler built it: it loads
+    /// the scene additively, then collects its models and pins and frames them.
     /// </summary>
     public virtual System.Collections.IEnumerator ShowRegion (String sceneName) {
-		yield return Application.LoadLevelAdditiveAsync(sceneName);
-		
-		Region = GameObject.Find("Region") as GameObject;
-		
-		getRefs();
-		InitializeValues();
-
-		levelLoaded = null;
-		
-		// This cancels any view animation started before the load, so it does not carry over into
-		// the new region.
-		orthoViewAni =false;
-		orthoViewTime = 0;
-		regionsIndex = false;
-		loadingCanvas.SetActive(false);
-		showMenu3D();
-		centerObj.SetActive(true);
-		// Pins start at the maximum clamp value, and updatePinScaling then rescales them on the
-		// next LateUpdate from the real camera distance.
-		pinScaler = 0.8f;
-		ShowPins();
-		updatePinScaling = true;
-		
-		showMenuSystems();
-		
-		yield return null;
+		return new CameraLoadGenerator(sceneName, this).GetEnumerator();
     }
     
     public virtual void showLanguage () {
@@ -315,6 +290,68 @@ public partial class Camera_Script : MonoBehaviour {
 	
 	public virtual void changeLanguageMainLoading(String lang) {
 		changeLanguageMain(lang);
+	}
+	
+	/// <summary>
+	/// Saves the main language, sets the short code that every reader compares with, picks the font, lights
+	/// the chosen flag and puts every label into that language. Anything not matched is English. It reads no
+	/// database, as Start calls it before the database is opened.
+	/// </summary>
+	public virtual void changeLanguageMain(String lang) {
+		PlayerPrefs.SetString("langPref", lang);
+		
+		// Japanese, Korean and Chinese have their own fonts on iOS and Android; every other case uses Arial.
+		Font mFont = fontArial;
+		GameObject flag = null;
+		Text flagText = null;
+		switch (lang) {
+		case "Italian":
+			languageMain = "it"; flag = italianFlagMainLanguageButton; flagText = italianFlagMainLanguageButtonText;
+			break;
+		case "French":
+			languageMain = "fr"; flag = frenchFlagMainLanguageButton; flagText = frenchFlagMainLanguageButtonText;
+			break;
+		case "German":
+			languageMain = "de"; flag = germanFlagMainLanguageButton; flagText = germanFlagMainLanguageButtonText;
+			break;
+		case "Japanese":
+			languageMain = "jp"; flag = japaneseFlagMainLanguageButton; flagText = japaneseFlagMainLanguageButtonText;
+			if (osType == "ios") mFont = fontJapaneseIos; else if (osType == "android") mFont = fontJapaneseAndroid;
+			break;
+		case "Korean":
+			languageMain = "ko"; flag = koreanFlagMainLanguageButton; flagText = koreanFlagMainLanguageButtonText;
+			if (osType == "ios") mFont = fontKoreanIos; else if (osType == "android") mFont = fontKoreanAndroid;
+			break;
+		case "Chinese":
+		case "ChineseSimplified":
+			languageMain = "zh"; flag = chineseFlagMainLanguageButton; flagText = chineseFlagMainLanguageButtonText;
+			if (osType == "ios") mFont = fontChineseIos; else if (osType == "android") mFont = fontChineseAndroid;
+			break;
+		case "Russian":
+			languageMain = "ru"; flag = russianFlagMainLanguageButton; flagText = russianFlagMainLanguageButtonText;
+			break;
+		case "Spanish":
+			languageMain = "es"; flag = spanishFlagMainLanguageButton; flagText = spanishFlagMainLanguageButtonText;
+			break;
+		case "Portuguese":
+			languageMain = "pt"; flag = portugueseFlagMainLanguageButton; flagText = portugueseFlagMainLanguageButtonText;
+			break;
+		default:
+			languageMain = "en"; flag = englishFlagMainLanguageButton; flagText = englishFlagMainLanguageButtonText;
+			break;
+		}
+		detailNameText.GetComponent<Text>().font = mFont;
+		
+		// Every flag is dimmed first, then the chosen one is raised to full alpha.
+		turnOffMainLanguageFlagButtons();
+		Color cFlag = flag.GetComponent<Image>().color;
+		cFlag.a = 1.0f;
+		flag.GetComponent<Image>().color = cFlag;
+		Color cFlagText = flagText.GetComponent<Text>().color;
+		cFlagText.a = 1.0f;
+		flagText.GetComponent<Text>().color = cFlagText;
+		
+		setMainLanguageLabels(mFont);
 	}
 	
 	public virtual void turnOffMainLanguageFlagButtons () {
