@@ -231,7 +231,7 @@ public static class Scene
     {
         var lines = new List<string>();
         var cam = Camera.main;
-        lines.Add($"camera {cam.transform.position} background {cam.backgroundColor}; model at {GameObject.Find("ParentObj")?.transform.position} turned {Script.centerObj.transform.rotation}");
+        lines.Add($"screen {Screen.width}x{Screen.height}; camera {cam.transform.position} background {cam.backgroundColor}; model at {GameObject.Find("ParentObj")?.transform.position} turned {Script.centerObj.transform.rotation}");
         foreach (var root in Host.Roots()) Describe(root, lines, "");
         return lines;
     }
@@ -243,6 +243,8 @@ public static class Scene
         var parts = new List<string>();
         var text = go.GetComponent<Text>();
         if (text != null && text.enabled && text.text != "") parts.Add("\"" + text.text + "\"");
+        var rect = go.GetComponent<RectTransform>();
+        if (rect != null && rect.sizeDelta != new Vector2(160, 30)) parts.Add($"size {rect.sizeDelta.x:0}x{rect.sizeDelta.y:0}");
         var image = go.GetComponent<Image>();
         if (image != null && image.sprite != null) parts.Add("<" + image.sprite.name + ">");
         var control = go.GetComponent<Selectable>();
