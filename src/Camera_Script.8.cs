@@ -340,7 +340,7 @@ public partial class Camera_Script : MonoBehaviour {
 			languageMain = "en"; flag = englishFlagMainLanguageButton; flagText = englishFlagMainLanguageButtonText;
 			break;
 		}
-		detailNameText.GetComponent<Text>().font = mFont;
+		detailNameText.font = mFont;
 		
 		// Every flag is dimmed first, then the chosen one is raised to full alpha.
 		turnOffMainLanguageFlagButtons();

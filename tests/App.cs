@@ -67,7 +67,6 @@ static class App
 
     public static GameObject Find(string name) => GameObject.Find(name);
     public static bool Active(string name) => Find(name) != null;
-    public static string TextOf(Text t) => t.text;
     public static T Get<T>(string field) => (T)typeof(Camera_Script).GetField(field, Any).GetValue(Cam);
     public static void Set(string field, object value) => typeof(Camera_Script).GetField(field, Any).SetValue(Cam, value);
     public static bool Interactable(Component c) => ((Selectable)c.GetComponent(typeof(Selectable))).interactable;
