@@ -34,6 +34,14 @@ static class App
         return Cam;
     }
 
+    // A fresh start with the head muscles scene open.
+    public static Camera_Script StartInHead()
+    {
+        var cam = Start();
+        Open("Head Muscles");
+        return cam;
+    }
+
     public static void Frames(int count = Scene.FramesPerCommand) => Host.Frames(count);
 
     // Opens the scene behind that button of the systems menu, as a click on it does.

@@ -15,13 +15,6 @@ public class JobTests
         return Enumerable.Range(0, panel.childCount).Select(i => ((Text)panel.GetChild(i).GetComponentInChildren(typeof(Text))).text).ToArray();
     }
 
-    static Camera_Script StartInHead()
-    {
-        var cam = Start();
-        Open("Head Muscles");
-        return cam;
-    }
-
     [Fact]
     public void StartUpAppliesFirstStartDefaultsAndShowsRegionOne()
     {

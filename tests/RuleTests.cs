@@ -17,8 +17,7 @@ public class RuleTests
         db.OpenDB("MuscularSystem.sqlite");
         var masseter = (ArrayList)db.detailsReadDB("models_muscles", 1)[0];
         db.CloseDB();
-        var cam = Start();
-        Open("Head Muscles");
+        var cam = StartInHead();
         string[] names = { "English", "Italian", "French", "German", "Japanese", "Korean", "Chinese", "Russian", "Spanish", "Portuguese" };
         string[] codes = { "en", "it", "fr", "de", "jp", "ko", "zh", "ru", "es", "pt" };
         for (int i = 0; i < names.Length; i++)
@@ -64,8 +63,7 @@ public class RuleTests
     [Fact]
     public void MuscleLayersStopAtBothEndsInBothModes()
     {
-        var cam = Start();
-        Open("Head Muscles");
+        var cam = StartInHead();
         Press("musclesLayerLess");
         Press("musclesLayerLess");
         Assert.Equal(new[] { false, false, false, false, true }, Enumerable.Range(1, 5).Select(i => Active("Mus_M" + i)));
@@ -99,8 +97,7 @@ public class RuleTests
     [Fact]
     public void TheLastVisibleGroupIsLocked()
     {
-        Start();
-        Open("Head Muscles");
+        StartInHead();
         Click("filterButton");
         foreach (var group in new[] { "Bones", "Muscles", "Nerves" })
         {
@@ -117,8 +114,7 @@ public class RuleTests
     [Fact]
     public void ClicksFurtherApartThanTheTapDelayDoNotFrame()
     {
-        Start();
-        Open("Head Muscles");
+        StartInHead();
         var p = Scene.ScreenPointOf("Mus_MH1");
         Scene.LeftClick(p.x, p.y);
         Scene.Wait(0.45f);
@@ -131,8 +127,7 @@ public class RuleTests
     [Fact]
     public void TheSameSceneTwiceOnlyReopensTheMenuAndAnotherReplacesTheRegion()
     {
-        var cam = Start();
-        Open("Head Muscles");
+        var cam = StartInHead();
         var region = Find("Head Muscles");
         Press("showMenuSystems");
         Scene.Click("Scene Panel 1");
@@ -167,8 +162,7 @@ public class RuleTests
     [Fact]
     public void AMissingGalleryImageIsLoggedAndAPinHasItsOwnGallery()
     {
-        var cam = Start();
-        Open("Head Muscles");
+        var cam = StartInHead();
         ClickOn("Bon_BH1");
         Press("showGallery", "name");
         Assert.True(Printed("Error: Image not found"));
