@@ -32,7 +32,7 @@ public partial class Camera_Script : MonoBehaviour
                         owner.openDetailsPanel = true;
                         owner.detailsPanelIsOpen = true;
                         owner.detailsPanel.SetActive(true);
-                        // State 1 ends the sequence, so a further MoveNext returns false listC once.
+                        // State 1 ends the sequence, so a further MoveNext returns false at once.
                         YieldDefault(1);
                         return false;
                 }
@@ -43,7 +43,7 @@ public partial class Camera_Script : MonoBehaviour
                 ((Image) owner.expandDetailsButton.GetComponent(typeof(Image))).sprite = Resources.Load("UI/UI Textures/FreccettaOpen", typeof(Sprite)) as Sprite;
                 ((Text) owner.expandDetailsButtonText.GetComponent(typeof(Text))).text = owner.expandDetailsButtonOpenLocalText;
                 // The gallery button is off by default and only turns on when the gallery query
-                // returns listC least one row.
+                // returns at least one row.
                 owner.detailsNameGalleryButton.SetActive(false);
                 listA = owner.galleryReadDB("name");
                 if (listA.Count > 0)
@@ -110,7 +110,7 @@ public partial class Camera_Script : MonoBehaviour
                             listD = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
                             object name;
                             // Only the secondary language can pick "latin" (column 10). Indexing
-                            // assumes every row has listC least 11 columns, otherwise this throws.
+                            // assumes every row has at least 11 columns, otherwise this throws.
                             if (owner.languageSecondary == "it")
                                 name = listD[1];
                             else if (owner.languageSecondary == "fr")

@@ -104,12 +104,13 @@ public partial class Camera_Script : MonoBehaviour
         }
         var groupHeight = -130f;
         var groupPosY = groupHeight - ((filterGroupToggle.GetComponent(typeof(RectTransform))) as RectTransform).rect.height;
-        // Reset here and counted per row built. After this, showHideGroup keeps it in step by
-        // adding or subtracting one on every toggle change.
+        // Reset here and counted per row built whose group is on. After this, showHideGroup keeps
+        // it in step by adding or subtracting one on every toggle change.
         numberOfVisibleGroups = 0;
-        // Declared outside the loop, so after the loop it holds the relation of the last row
-        // built. When exactly one row was built, that is the only group.
         string itGroupRelation = null;
+        // After the loop it holds the relation of the last row built whose group is on. When
+        // exactly one group is on, that is the only one.
+        string visibleGroupRelation = null;
         for (var i = 0; i < groupsIntArray.length; i++)
         {
             if (((RuntimeServices.EqualityOperator(groupsIntArray[i], 1) && bonesModelsVisibleArray.Length > 0) ||
@@ -134,6 +135,11 @@ public partial class Camera_Script : MonoBehaviour
                 Toggle filterGroupPanelPinsToggle = GameObject.Instantiate(filterGroupPinsToggle);
                 filterGroupPanelPinsToggle.transform.SetParent(filterGroupNamePanelPrefab.transform, false);
                 filterGroupPanelPinsToggle.name = ((("Group " + itGroupRelation) + " Pins Toggle"));
+                // The row takes the state kept for its group, before its listeners are added so
+                // that setting isOn calls nothing.
+                filterGroupPanelToggle.isOn = (itGroupInt == 1 && bonesToggleIsOn) || (itGroupInt == 2 && musclesToggleIsOn) || (itGroupInt == 4 && veinsToggleIsOn) || (itGroupInt == 5 && arteriesToggleIsOn) || (itGroupInt == 6 && nervesToggleIsOn);
+                filterGroupPanelPinsToggle.isOn = (itGroupInt == 1 && pinsBonesToggleIsOn) || (itGroupInt == 2 && pinsMusclesToggleIsOn) || (itGroupInt == 4 && pinsVeinsToggleIsOn) || (itGroupInt == 5 && pinsArteriesToggleIsOn) || (itGroupInt == 6 && pinsNervesToggleIsOn);
+                filterGroupPanelPinsToggle.interactable = (itGroupInt == 1 && groupBonesPinsToggleEnabled) || (itGroupInt == 2 && groupMusclesPinsToggleEnabled) || (itGroupInt == 4 && groupVeinsPinsToggleEnabled) || (itGroupInt == 5 && groupArteriesPinsToggleEnabled) || (itGroupInt == 6 && groupNervesPinsToggleEnabled);
                 var toggle = (filterGroupPanelToggle.GetComponent(typeof(Toggle))) as Toggle;
                 // The relation is passed as a parameter, so each listener's lambda captures its
                 // own copy. Capturing itGroupRelation directly would give every row the value from
@@ -141,13 +147,17 @@ public partial class Camera_Script : MonoBehaviour
                 AddListenerToggleGroup(toggle, itGroupRelation);
                 var togglePins = (filterGroupPanelPinsToggle.GetComponent(typeof(Toggle))) as Toggle;
                 AddListenerToggleGroupPins(togglePins, itGroupRelation);
-                numberOfVisibleGroups++;
+                if (filterGroupPanelToggle.isOn)
+                {
+                    numberOfVisibleGroups++;
+                    visibleGroupRelation = itGroupRelation;
+                }
             }
         }
         // With a single group shown, its toggle is locked so the user cannot hide everything.
         if (numberOfVisibleGroups == 1)
         {
-            var toggleNumberOfGroup = GameObject.Find(((("Group " + itGroupRelation) + " Toggle"))).GetComponent(typeof(Toggle)) as Toggle;
+            var toggleNumberOfGroup = GameObject.Find(((("Group " + visibleGroupRelation) + " Toggle"))).GetComponent(typeof(Toggle)) as Toggle;
             (toggleNumberOfGroup as Selectable).interactable = false;
         }
         // Caps the panel at 90% of the screen height, e.g. 1080 px gives 972 px. Only a panel at

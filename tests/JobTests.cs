@@ -294,8 +294,14 @@ public class JobTests
         Assert.Equal(5, cam.filterGroupsPanel.transform.childCount);
         Assert.Equal("Muscles", ((Text)Find("Group Muscles Toggle").GetComponentInChildren(typeof(Text))).text);
 
+        Assert.True(Find("Group Muscles Pins Toggle").GetComponent<Toggle>().isOn && Interactable(Find("Group Muscles Pins Toggle")));
+        Assert.False(Find("Group Nerves Pins Toggle").GetComponent<Toggle>().isOn || Interactable(Find("Group Nerves Pins Toggle")));
+
         Click("Group Nerves Toggle");
         Assert.False(Active("Nerves"));
+        Click("Close Filter Button");
+        Click("filterButton");
+        Assert.False(Find("Group Nerves Toggle").GetComponent<Toggle>().isOn);
         Click("Group Nerves Toggle");
         Assert.True(Active("Nerves"));
 

@@ -107,6 +107,11 @@ public class RuleTests
         Click("Group Veins Toggle");
         Assert.False(Interactable(Find("Group Arteries Toggle")));
         Assert.True(Active("Arteries"));
+        // Reopened, the rows keep that state and the lock stays on the group that is on.
+        Click("Close Filter Button");
+        Click("filterButton");
+        Assert.False(Find("Group Veins Toggle").GetComponent<Toggle>().isOn);
+        Assert.False(Interactable(Find("Group Arteries Toggle")));
         Click("Group Veins Toggle");
         Assert.True(Interactable(Find("Group Arteries Toggle")));
     }
