@@ -23,6 +23,21 @@ public static class Scene
     static readonly string[] ClosedAtStart = { "languagePanel", "helpPanel", "sharePanel", "infoPanel", "settingsPanel", "storePanel", "povPanel", "bannerCatfishPanel", "detailsPanel", "detailGalleryPanel", "filterGroupsContainerPanel", "loadingLanguagePanel" };
     static readonly string[] TextsWithButton = { "pinsButtonText", "hideButtonText", "unhideAllButtonText" };
     static readonly string[] PanelPrefixes = { "language", "help", "share", "info", "settings", "store", "pov", "details" };
+    // What the menus, canvases and panels hold, as the scene does, so that showing or hiding one takes its contents along.
+    static readonly Dictionary<string, string[]> Holders = new Dictionary<string, string[]>
+    {
+        { "menuSystems", new[] { "systemsPanel", "regionHeadButton", "regionTrunkButton", "regionUpperLimbButton", "regionLowerLimbButton", "regionsTitleText", "menuSystemsScrollRect", "menuSystemsScrollbar", "buttonCloseMenuSystems" } },
+        { "loadingCanvas", new[] { "loadingImage", "loadingSceneText" } },
+        { "loadingLanguagePanel", new[] { "loadingLanguageImage" } },
+        { "menu3D", new[] { "filterButton", "pinsButton", "hideButton", "unhideAllButton", "musclesLayersModeButton", "musclesLayerLessButton", "musclesLayerMoreButton", "frameAllButton", "povButton" } },
+        { "galleryCanvas", new[] { "detailGalleryPanel" } },
+        { "detailGalleryPanel", new[] { "detailGalleryImg", "detailGalleryImgLabel" } },
+        { "detailsPanel", new[] { "namePanel", "musclesDetailsPanel" } },
+        { "namePanel", new[] { "detailNameText", "detailName2Text" } },
+        { "musclesDetailsPanel", new[] { "detailOriginText", "detailInsertionText", "detailInnervationText", "detailBloodSupplyText", "detailActionText" } },
+        { "bannerCatfishPanel", new[] { "bannerMuscularSystemFullButton" } },
+        { "bannerMuscularSystemFullButton", new[] { "bannerMuscularSystemFullTitleText", "bannerMuscularSystemFullVersionText", "bannerMuscularSystemFullFeaturesText" } },
+    };
 
     // The region groups: hierarchy name, table suffix, model and pin name prefixes, material.
     static readonly string[][] Groups =
@@ -100,10 +115,12 @@ public static class Scene
         return go;
     }
 
-    // "<x>Text" sits in "<x>"; templates out of Find's reach; a panel's labels and buttons in the panel.
+    // "<x>Text" sits in "<x>"; the holders' contents in them; templates out of Find's reach; a panel's labels and buttons in the panel.
     static GameObject ParentOf(string name, Dictionary<string, GameObject> objects, GameObject templates)
     {
         if (name.EndsWith("Text") && objects.TryGetValue(name.Substring(0, name.Length - 4), out var owner)) return owner;
+        var holder = Holders.FirstOrDefault(h => h.Value.Contains(name)).Key;
+        if (holder != null) return objects[holder];
         if (Templates.Contains(name)) return templates;
         if (name.Contains("FlagMainLanguage") || name.Contains("FlagSecondaryLanguage")) return objects["languagePanel"];
         if (name.StartsWith("backgroundColor")) return objects["settingsPanel"];
@@ -247,6 +264,9 @@ public static class Scene
         if (rect != null && rect.sizeDelta != new Vector2(160, 30)) parts.Add($"size {rect.sizeDelta.x:0}x{rect.sizeDelta.y:0}");
         var image = go.GetComponent<Image>();
         if (image != null && image.sprite != null) parts.Add("<" + image.sprite.name + ">");
+        if (image != null && image.color != Color.white) parts.Add("colour " + image.color);
+        var raw = go.GetComponent<RawImage>();
+        if (raw != null && raw.texture != null) parts.Add("<" + raw.texture.name + ">");
         var control = go.GetComponent<Selectable>();
         if (control is Button) parts.Add(control.interactable ? "[button]" : "[button, disabled]");
         if (control is Toggle t) parts.Add("[toggle " + (t.isOn ? "on" : "off") + (t.interactable ? "" : ", disabled") + "]");
