@@ -375,9 +375,9 @@ public partial class Camera_Script : MonoBehaviour
 						}
 					}
 				}
-				// The recursion has no floor check, so if no remaining layer has an active muscle,
-				// the count keeps dropping until the stack runs out.
-				if (!muscleLayerFound)
+				// The recursion stops at minMusclesLayer - 1, where every layer has been removed,
+				// even if no remaining layer had an active muscle.
+				if (!muscleLayerFound && currentMusclesLayer >= minMusclesLayer)
 				{
 					musclesLayerLess();
 				}

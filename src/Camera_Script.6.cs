@@ -118,7 +118,7 @@ public partial class Camera_Script : MonoBehaviour
             Screen.SetResolution(dispalyResolution.width, dispalyResolution.height, true);
             fullScreenMode = false;
         }
-        lastDeviceOrientation = (DeviceOrientation)(Screen.width/Screen.height);
+        lastDeviceOrientation = Screen.width > Screen.height ? DeviceOrientation.LandscapeLeft : DeviceOrientation.Portrait;
     }
 
     public virtual void Start(){

@@ -638,11 +638,11 @@ public class dbAccess
 	public virtual void CloseDB()
 	{
 		// clean up
-		reader.Close();
+		reader?.Close();
 		reader = null;
 		// Closes in order: reader, then command, then connection. After this call OpenDB must run
 		// again before any query.
-		dbcmd.Dispose();
+		dbcmd?.Dispose();
 		dbcmd = null;
 		dbcon.Close();
 		dbcon = null;

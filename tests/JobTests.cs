@@ -355,6 +355,16 @@ public class JobTests
         Assert.False(Active("Mus_M1"));
         Assert.True(Active("Mus_M3"));
         Assert.False(Active("Mus_M5"));
+
+        // Muscles shown again while a bone is framed: Less is on, though no muscle is active.
+        var fresh = StartInHead();
+        Click("filterButton");
+        Click("Group Muscles Toggle");
+        ClickOn("Bon_BH1", clicks: 2);
+        Click("Group Muscles Toggle");
+        Assert.True(Interactable(fresh.musclesLayerLessButton));
+        Press("musclesLayerLess");
+        Assert.False(Interactable(fresh.musclesLayerLessButton));
     }
 
     [Fact]
