@@ -9,12 +9,11 @@ public partial class Camera_Script : MonoBehaviour
 {
 	public virtual void FrameItem()
 	{
-		bool flag = true;
 		enableAllPovButtons();
 		cameraStartPos = Camera.main.transform.position;
 		// flag is always true. Isolation happens only once; while solo, a call reaches the pin
 		// branch only if a pin is selected.
-		if (itemSelected == flag && !itemSolo)
+		if (itemSelected && !itemSolo)
 		{
 			modelGroupIdIsolated = modelGroupId;
 			// Bounds come from the last raycast hit, so hit must still refer to the selected item.
@@ -257,7 +256,7 @@ public partial class Camera_Script : MonoBehaviour
 				bonesExtraPins.SetActive(false);
 			}
 		}
-		else if (pinSelected == flag)
+		else if (pinSelected)
 		{
 			// Pins are framed with a fixed box of ±0.7 around the origin, not with their own
 			// bounds.
@@ -337,11 +336,10 @@ public partial class Camera_Script : MonoBehaviour
 
 	public virtual void ShowPins()
 	{
-		bool flag = true;
 		int i = default(int);
 		if (!itemSolo)
 		{
-			if (pinsBonesToggleIsOn == flag)
+			if (pinsBonesToggleIsOn)
 			{
 				i = 0;
 				while (i < pinsBonesArray.Length)
@@ -351,7 +349,7 @@ public partial class Camera_Script : MonoBehaviour
 					i++;
 				}
 			}
-			if (pinsMusclesToggleIsOn == flag)
+			if (pinsMusclesToggleIsOn)
 			{
 				i = 0;
 				while (i < pinsMusclesArray.Length)
@@ -361,7 +359,7 @@ public partial class Camera_Script : MonoBehaviour
 					i++;
 				}
 			}
-			if (pinsNervesToggleIsOn == flag)
+			if (pinsNervesToggleIsOn)
 			{
 				i = 0;
 				while (i < pinsNervesArray.Length)
@@ -371,7 +369,7 @@ public partial class Camera_Script : MonoBehaviour
 					i++;
 				}
 			}
-			if (pinsVeinsToggleIsOn == flag)
+			if (pinsVeinsToggleIsOn)
 			{
 				i = 0;
 				while (i < pinsVeinsArray.Length)
@@ -381,7 +379,7 @@ public partial class Camera_Script : MonoBehaviour
 					i++;
 				}
 			}
-			if (pinsArteriesToggleIsOn == flag)
+			if (pinsArteriesToggleIsOn)
 			{
 				i = 0;
 				while (i < pinsArteriesArray.Length)
@@ -396,7 +394,7 @@ public partial class Camera_Script : MonoBehaviour
 		{
 			// In solo mode bone pins also appear when their toggle is on; the other groups appear
 			// only when they are the isolated group.
-			if (modelGroupIdIsolated == 1 || pinsBonesToggleIsOn == flag)
+			if (modelGroupIdIsolated == 1 || pinsBonesToggleIsOn)
 			{
 				i = 0;
 				while (i < pinsBonesArray.Length)
@@ -493,7 +491,6 @@ public partial class Camera_Script : MonoBehaviour
 
 	public virtual void showHidePins()
 	{
-		bool flag = true;
 		if (!pinsVisible)
 		{
 			// updatePinScaling follows pin visibility.
@@ -510,7 +507,7 @@ public partial class Camera_Script : MonoBehaviour
 			((UI.Text)pinsButton.GetComponentInChildren(typeof(UI.Text))).text = pinsButtonTextShow;
 			((UI.Image)pinsButton.GetComponent(typeof(UI.Image))).color = new Color(1f, 1f, 1f);
 			// This check must come before HidePins, because HidePins clears pinSelected.
-			if (pinSelected == flag)
+			if (pinSelected)
 			{
 				hideDetailsPanel();
 			}
@@ -520,9 +517,8 @@ public partial class Camera_Script : MonoBehaviour
 
 	public virtual void hideSelected()
 	{
-		bool flag = true;
 		// Hiding works only for a selected item outside solo mode.
-		if (itemSelected == flag && !itemSolo)
+		if (itemSelected && !itemSolo)
 		{
 			ResetColor();
 			// GameObject.Find sees only active objects, so the collider object looked up below

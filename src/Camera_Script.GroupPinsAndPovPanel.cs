@@ -14,12 +14,11 @@ public partial class Camera_Script : MonoBehaviour
 	/// </summary>
 	public virtual void showHideGroupPins(string groupName)
 	{
-		bool flag = true;
 		// GameObject.Find returns null when no toggle has this exact name, and then this line
 		// throws.
 		Toggle component = (Toggle)GameObject.Find("Group " + groupName + " Pins Toggle").GetComponent(typeof(Toggle));
 		int num = default(int);
-		if (component.isOn == flag)
+		if (component.isOn)
 		{
 			if (groupName == "Bones")
 			{
@@ -57,7 +56,7 @@ public partial class Camera_Script : MonoBehaviour
 			// With one of the five known names, its flag was set just above, so this is always
 			// true. An unknown name changes no flags but still resets the pins button and calls
 			// showHidePins.
-			if (pinsBonesToggleIsOn == flag || pinsMusclesToggleIsOn == flag || pinsNervesToggleIsOn == flag || pinsVeinsToggleIsOn == flag || pinsArteriesToggleIsOn == flag)
+			if (pinsBonesToggleIsOn || pinsMusclesToggleIsOn || pinsNervesToggleIsOn || pinsVeinsToggleIsOn || pinsArteriesToggleIsOn)
 			{
 				((Selectable)pinsButton.GetComponent(typeof(Button))).interactable = true;
 				((Selectable)pinsButtonText.GetComponent(typeof(Button))).interactable = true;
@@ -143,7 +142,6 @@ public partial class Camera_Script : MonoBehaviour
 	/// </summary>
 	public virtual void createPovButtons()
 	{
-		bool flag = true;
 		povPanel.SetActive(true);
 		// All buttons are hidden first, so a button filled on an earlier call does not stay
 		// visible when fewer rows come back now.
@@ -256,37 +254,37 @@ public partial class Camera_Script : MonoBehaviour
 		// in the order ant, pos, lat, med, sup, inf, marks its button as current and
 		// non-interactive.
 		enableAllPovOrthoButtons();
-		if (antView == flag)
+		if (antView)
 		{
 			((Selectable)povAntButton.GetComponent(typeof(Button))).interactable = false;
 			((Image)povAntButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
 			((Text)povAntButtonText.GetComponent(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
-		else if (posView == flag)
+		else if (posView)
 		{
 			((Selectable)povPosButton.GetComponent(typeof(Button))).interactable = false;
 			((Image)povPosButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
 			((Text)povPosButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
-		else if (latView == flag)
+		else if (latView)
 		{
 			((Selectable)povLatButton.GetComponent(typeof(Button))).interactable = false;
 			((Image)povLatButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
 			((Text)povLatButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
-		else if (medView == flag)
+		else if (medView)
 		{
 			((Selectable)povMedButton.GetComponent(typeof(Button))).interactable = false;
 			((Image)povMedButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
 			((Text)povMedButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
-		else if (supView == flag)
+		else if (supView)
 		{
 			((Selectable)povSupButton.GetComponent(typeof(Button))).interactable = false;
 			((Image)povSupButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
 			((Text)povSupButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
-		else if (infView == flag)
+		else if (infView)
 		{
 			((Selectable)povInfButton.GetComponent(typeof(Button))).interactable = false;
 			((Image)povInfButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
@@ -310,10 +308,9 @@ public partial class Camera_Script : MonoBehaviour
 
 	public virtual void showPovPanel()
 	{
-		bool flag = true;
 		createPovButtons();
 		// Touch devices below 5.2 in size disable every Text under the second POV row.
-		if (isTouchDevice == flag && !(deviceSize >= 5.2f))
+		if (isTouchDevice && !(deviceSize >= 5.2f))
 		{
 			Component[] texts = GameObject.Find("POV Row 2 Panel").GetComponentsInChildren(typeof(Text));
 			for (int num = 0; num < texts.Length; num++)
@@ -323,7 +320,7 @@ public partial class Camera_Script : MonoBehaviour
 		}
 		// This relies on createPovButtons having just set povButtonAll, so the animation matches
 		// the number of rows.
-		if (povButtonAll.activeSelf == flag)
+		if (povButtonAll.activeSelf)
 		{
 			((Animator)povPanel.GetComponent(typeof(Animator))).Play("POVPanelShow2Rows", -1, 0f);
 		}
@@ -338,10 +335,9 @@ public partial class Camera_Script : MonoBehaviour
 	public virtual void hidePovPanel()
 	{
 		bool activeSelf = povButtonAll.activeSelf;
-		bool flag = true;
 		// The hide animation must match the show animation, so it reads the same povButtonAll
 		// state that showPovPanel used.
-		if (activeSelf == flag)
+		if (activeSelf)
 		{
 			((Animator)povPanel.GetComponent(typeof(Animator))).Play("POVPanelHide2Rows", -1, 0f);
 		}

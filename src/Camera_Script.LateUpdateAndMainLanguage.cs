@@ -85,7 +85,6 @@ public partial class Camera_Script : MonoBehaviour {
 	}
 
 	public virtual void LateUpdate () {
-		bool b = true;
 
 		// While suspended is true, every per-frame update below is skipped, including any view or
 		// framing animation still in progress.
@@ -93,7 +92,7 @@ public partial class Camera_Script : MonoBehaviour {
 			// && binds tighter than ||, so updatePinScaling alone forces a rescale even when the
 			// pins are hidden. Otherwise pins are rescaled only while visible and while the view
 			// is rotating, zooming or panning.
-			if ( pinsVisible==b && (ObjRotation_Script.isRotating==b || isZooming==b || isPanning==b) || updatePinScaling==b ) {
+			if ( pinsVisible && (ObjRotation_Script.isRotating || isZooming || isPanning) || updatePinScaling ) {
 				for ( int i = 0 ; i < pinsArray.Length ; i++ ) {
 					// Pin scale grows linearly with camera distance, so pins keep a roughly
 					// constant on-screen size. For example, a distance of 11 gives 0.5, and
@@ -106,7 +105,7 @@ public partial class Camera_Script : MonoBehaviour {
 			
 			
 			//GIRO PIN
-			if (pinsVisible==b) {
+			if (pinsVisible) {
 				for ( int y = 0; y < pinsDiscArray.Length; y++ ) {
 					// Vector3.up is passed as the up hint so the pin discs stay upright while they
 					// turn to face the camera.
@@ -118,41 +117,41 @@ public partial class Camera_Script : MonoBehaviour {
 			// The view flags are checked in order, so if several are true the last one wins (inf
 			// over sup over med, and so on). If none is true, the target stays
 			// default(Quaternion), which is all zeros and not identity.
-			if (orthoViewAni==b) {
+			if (orthoViewAni) {
 				Quaternion orthoRotation = default(Quaternion);
 	
-				if (antView==b) {
+				if (antView) {
 					orthoRotation = Quaternion.Euler(0, 0, 0);
 					ObjRotation_Script.xRotation = 0;
 					ObjRotation_Script.yRotation = 0;
 				}
 				
 				
-				if (posView==b) {
+				if (posView) {
 					orthoRotation = Quaternion.Euler(0, 180, 0);
 					ObjRotation_Script.xRotation = 180;
 					ObjRotation_Script.yRotation = 0;
 				}
 				
-				if (latView==b){
+				if (latView){
 					orthoRotation = Quaternion.Euler(0, -90, 0);
 					ObjRotation_Script.xRotation = -90;
 					ObjRotation_Script.yRotation = 0;
 				}
 				
-				if (medView==b) {
+				if (medView) {
 					orthoRotation = Quaternion.Euler(0, 90, 0);
 					ObjRotation_Script.xRotation = 90;
 					ObjRotation_Script.yRotation = 0;
 				}
 				
-				if (supView==b) {
+				if (supView) {
 					orthoRotation = Quaternion.Euler(-90, 0, 0);
 					ObjRotation_Script.xRotation = 0;
 					ObjRotation_Script.yRotation = -90;
 				}
 				
-				if (infView==b) {
+				if (infView) {
 					orthoRotation = Quaternion.Euler(90, 0, 0);
 					ObjRotation_Script.xRotation = 0;
 					ObjRotation_Script.yRotation = 90;
@@ -175,7 +174,7 @@ public partial class Camera_Script : MonoBehaviour {
 			}
 			
 			
-			if (framingItem == b) {
+			if (framingItem) {
 				cameraMovTime += Time.deltaTime * 3;
 				
 				// The Lerp runs from the fixed cameraStartPos rather than from the current
@@ -228,9 +227,8 @@ public partial class Camera_Script : MonoBehaviour {
 	}
 		
 	public virtual void RegionsIndex () {
-		bool b = true;
 		
-		if  (pinsVisible==b) HidePins();
+		if  (pinsVisible) HidePins();
 
 		updatePinScaling = false;
 		levelLoaded = null;

@@ -12,7 +12,6 @@ public partial class Camera_Script : MonoBehaviour
     /// to skip ahead. The recursion ends only when a layer with muscles is found.
     /// </summary>
     public virtual void musclesLayerMore(){
-        bool bgfor = true;
 
         deselectAll();
         int musArr;
@@ -22,7 +21,7 @@ public partial class Camera_Script : MonoBehaviour
         if (musclesLayersMode == "singleLayer"){
             // After a step back, currentMusclesLayer sits one below the shown layer, so it is
             // moved up once more before moving forward.
-            if (singleLayerLess == bgfor){
+            if (singleLayerLess){
                 currentMusclesLayer++;
             }
             singleLayerMore = true;
@@ -122,7 +121,6 @@ public partial class Camera_Script : MonoBehaviour
     }
 
     public virtual void Start(){
-        bool bgtrue = true;
         
         if (SystemInfo.supportsImageEffects == false){Debug.Log("Image effects not supported");}
         if (SystemInfo.supportsRenderTextures == false){Debug.Log("Render textures not supported");}
@@ -133,14 +131,14 @@ public partial class Camera_Script : MonoBehaviour
         // a touch counts as a drag.
         EventSystem.pixelDragThreshold = (int)(50*menuSystemsCanvas.scaleFactor);
 
-        if (PlayerPrefs.HasKey("backgroundColorPref") == bgtrue){
+        if (PlayerPrefs.HasKey("backgroundColorPref")){
             backgroundColor = PlayerPrefs.GetInt("backgroundColorPref");
             chooseBackgroundColor(backgroundColor);
         }else{
             chooseBackgroundColor(1);
         }
 
-        if (PlayerPrefs.HasKey("langPref") == bgtrue){
+        if (PlayerPrefs.HasKey("langPref")){
             lang = PlayerPrefs.GetString("langPref");
             changeLanguageMain(lang);
         }else{
@@ -150,7 +148,7 @@ public partial class Camera_Script : MonoBehaviour
         }
         Debug.Log("lang: " + Application.systemLanguage);
 
-        if (PlayerPrefs.HasKey("lang2Pref") == bgtrue){
+        if (PlayerPrefs.HasKey("lang2Pref")){
             lang2 = PlayerPrefs.GetString("lang2Pref");
             changeLanguageSecondary(lang2);
         }else{
@@ -158,7 +156,7 @@ public partial class Camera_Script : MonoBehaviour
             changeLanguageSecondary(lang2);
         }
 
-        if (PlayerPrefs.HasKey("helpButtonPressedPref") == bgtrue){
+        if (PlayerPrefs.HasKey("helpButtonPressedPref")){
             helpButtonPressed = PlayerPrefs.GetInt("helpButtonPressedPref");
         }else{
             helpButtonPressed = 0;
@@ -235,9 +233,8 @@ public partial class Camera_Script : MonoBehaviour
     /// </summary>
     public virtual void CalculateUiScale()
     {
-        bool bgtrue = true;
 
-        if (isTouchDevice == bgtrue)
+        if (isTouchDevice)
         {
             if (Screen.width > Screen.height){screenSmallerSide = (Screen.height)*1f;
             }else{screenSmallerSide = (Screen.width)*1f;}

@@ -244,7 +244,6 @@ public partial class Camera_Script : MonoBehaviour
 
 	public virtual void musclesLayerLess()
 	{
-		bool flag__UnityScriptLanguage4444 = true;
 		deselectAll();
 		((UnityEngine.UI.Button)unhideAllButton.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
 		((UnityEngine.UI.Button)unhideAllButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
@@ -264,7 +263,7 @@ public partial class Camera_Script : MonoBehaviour
 			{
 				// After a More step the counter points one layer past the one on screen, so it is
 				// stepped back once before this pass uses it.
-				if (singleLayerMore == flag__UnityScriptLanguage4444)
+				if (singleLayerMore)
 				{
 					currentMusclesLayer--;
 				}

@@ -7,32 +7,31 @@ using System.Collections;
 
 public partial class Camera_Script : MonoBehaviour {
 	public virtual void Update () {
-		bool ib = true;
 		if (!suspended) {
 			// POV buttons are re-enabled on every frame while the object is rotating.
-			if (ObjRotation_Script.isRotating == ib) {
+			if (ObjRotation_Script.isRotating) {
 				enableAllPovOrthoButtons();
 			}
 			// progress runs 0..1. "{0:###}" rounds to a whole percent, so 0.456 shows 46.
-			if (loading == ib) {
+			if (loading) {
 				((Text) loadingSceneText.GetComponent(typeof(Text))).text = string.Format(loadingText + " {0:###} {1}", levelLoaded.progress * 100, "%");
 			}
-			if (menuSystems.activeSelf == ib) {
+			if (menuSystems.activeSelf) {
 				// Compares the panel width in screen pixels (rect width × canvas scale) against
 				// the screen. 800 × 1.5 = 1200 > 1024 turns scrolling on and starts at the left
 				// edge. A width exactly equal to the screen changes neither state.
 				if (!((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal && !(((RectTransform) systemsPanel.GetComponent(typeof(RectTransform))).rect.width * menuSystemsCanvas.scaleFactor <= Screen.width)) {
-				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal = ib;
+				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal = true;
 				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontalScrollbar.value = 0;
 				menuSystemsScrollbar.SetActive(true);
 				} else
-				if (((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal == ib && !(((RectTransform) systemsPanel.GetComponent(typeof(RectTransform))).rect.width * menuSystemsCanvas.scaleFactor >= Screen.width)) {
+				if (((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal && !(((RectTransform) systemsPanel.GetComponent(typeof(RectTransform))).rect.width * menuSystemsCanvas.scaleFactor >= Screen.width)) {
 				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal = false;
 				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontalScrollbar.value = 0.5f;
 				menuSystemsScrollbar.SetActive(false);
 				}
 			}
-			if (openDetailsPanel == ib) {
+			if (openDetailsPanel) {
 				// Scaling by 400 divided by the panel height makes the opening last height/400
 				// seconds. A 200-unit name panel opens in 0.5 s. SmoothStep clamps the time to
 				// 0..1.
@@ -44,7 +43,7 @@ public partial class Camera_Script : MonoBehaviour {
 				detailsPanelAniTime = 0;
 				}
 			}
-			if (closeMusclesDetailsPanel == ib) {
+			if (closeMusclesDetailsPanel) {
 				// Increasing the time by deltaTime*3 makes the muscles panel take about a third of
 				// a second either way. The close branch takes priority when both flags are set.
 				musclesDetailsPanelAniTime += Time.deltaTime * 3;
@@ -55,7 +54,7 @@ public partial class Camera_Script : MonoBehaviour {
 				musclesDetailsPanelAniTime = 0;
 				}
 			} else
-				if (openMusclesDetailsPanel == ib) {
+				if (openMusclesDetailsPanel) {
 				musclesDetailsPanelAniTime += Time.deltaTime * 3;
 				((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(-500, Mathf.Lerp(((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height, ((RectTransform) detailsContainerPanel.GetComponent(typeof(RectTransform))).rect.height, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
 				((RectTransform) expandDetailsButton.GetComponent(typeof(RectTransform))).anchoredPosition = new Vector2(0, Mathf.Lerp(-((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height + ((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, -((RectTransform) detailsContainerPanel.GetComponent(typeof(RectTransform))).rect.height + ((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
@@ -67,7 +66,7 @@ public partial class Camera_Script : MonoBehaviour {
 			if (isTouchDevice == false) {
 				// fullScreenMode makes SetResolution run once per entry into full screen, not
 				// every frame while the sizes differ.
-				if (Screen.fullScreen == ib && fullScreenMode == false && (dispalyResolution.width != Screen.width || dispalyResolution.height != Screen.height)) {
+				if (Screen.fullScreen && fullScreenMode == false && (dispalyResolution.width != Screen.width || dispalyResolution.height != Screen.height)) {
 				fullScreenMode = true;
 				Screen.SetResolution(dispalyResolution.width, dispalyResolution.height, true);
 				} else
@@ -81,27 +80,27 @@ public partial class Camera_Script : MonoBehaviour {
 				lastScreenHeight = Screen.height;
 				}
 			}
-			if (regionsIndex == false && interactivity3d == ib) {
-				if (isTouchDevice == ib) {
+			if (regionsIndex == false && interactivity3d) {
+				if (isTouchDevice) {
 				if (Input.touchCount > 0) {
 				foreach(Touch ua in Input.touches) {
 				if (EventSystem.current.IsPointerOverGameObject(ua.fingerId))
 				{
-				touchOverInterface = ib;
+				touchOverInterface = true;
 				}
 				else
 				{
 				// A finger released over empty space after touching the interface keeps the flag
 				// set for that frame, so lifting it is not taken as a tap on the model. The last
 				// touch in the loop decides the flag.
-				if (touchOverInterface == ib) {
+				if (touchOverInterface) {
 				if (ua.phase == TouchPhase.Ended || ua.phase == TouchPhase.Canceled) {
-				touchOverInterface = ib;
+				touchOverInterface = true;
 				continue;
 				}}
 				touchOverInterface = false;
 				}}
-				if (helpVisible == ib) {
+				if (helpVisible) {
 				// Any new touch closes the help overlay.
 				if (Input.GetTouch(0).phase == TouchPhase.Began) {
 				closeHelp();
@@ -111,7 +110,7 @@ public partial class Camera_Script : MonoBehaviour {
 				// One finger keeps panning only if a two-finger gesture already started the pan,
 				// so lifting one finger off a pinch does not become a tap selection.
 				// panCameraTouch is cleared only when no fingers remain.
-				if (Input.touchCount == 2 || Input.touchCount == 1 && panCameraTouch == ib && !framingItem) {
+				if (Input.touchCount == 2 || Input.touchCount == 1 && panCameraTouch && !framingItem) {
 				tapsCount = 0;
 				panCameraTouch = true;
 				if (Input.touchCount == 2) {
@@ -214,7 +213,7 @@ public partial class Camera_Script : MonoBehaviour {
 				if (tapsCount > 1 && Time.time - firstTapTime < tapDelay) {
 				tapsCount = 0;
 				firstTapTime = 0;
-				if (itemSelected == ib || pinSelected == ib) {
+				if (itemSelected || pinSelected) {
 				centerSelectedObj();
 				FrameItem();
 				}} else
@@ -227,7 +226,7 @@ public partial class Camera_Script : MonoBehaviour {
 				} else
 				if (isTouchDevice == false) {
 				if (Input.GetMouseButtonDown(1) || Input.GetMouseButtonDown(0)) {
-				if (helpVisible == ib) {
+				if (helpVisible) {
 				closeHelp();
 				}}
 				// Prevents camera panning and zooming over interface elements
@@ -309,7 +308,7 @@ public partial class Camera_Script : MonoBehaviour {
 				if (tapsCount > 1 && Time.time - firstTapTime < tapDelay) {
 				tapsCount = 0;
 				firstTapTime = 0;
-				if (itemSelected == ib || pinSelected == ib) {
+				if (itemSelected || pinSelected) {
 				centerSelectedObj();
 				FrameItem();
 				}} else
@@ -325,23 +324,21 @@ public partial class Camera_Script : MonoBehaviour {
 	/// colour as it is but still clears the flag.
 	/// </summary>
 	public virtual void ResetColor () {
-		bool p = true;
-		if (itemSelected == p) {
-			int a = default(int);
+		if (itemSelected) {
 			if (selectedModelTableName == "models_bones") {
-				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[a].color = unselectedBonesColor;
+				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[0].color = unselectedBonesColor;
 			} else if (selectedModelTableName == "models_muscles") {
-				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[a].color = unselectedMusclesColor;
+				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[0].color = unselectedMusclesColor;
 			} else if (selectedModelTableName == "models_nerves") {
-				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[a].color = unselectedNervesColor;
+				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[0].color = unselectedNervesColor;
 			} else if (selectedModelTableName == "models_veins") {
-				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[a].color = unselectedVeinsColor;
+				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[0].color = unselectedVeinsColor;
 			} else if (selectedModelTableName == "models_arteries") {
-				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[a].color = unselectedArteriesColor;
+				GameObject.Find(selectedModelName).GetComponent<Renderer>().materials[0].color = unselectedArteriesColor;
 			}
 			itemSelected = false;
 		}
-		if (pinSelected == p) {
+		if (pinSelected) {
 			if (selectedPinTableName == "pins_bones") {
 				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsBonesColor;
 				((Renderer) selectedPinDisc.GetComponent<Renderer>()).material.color = pinsBonesColor;
@@ -437,9 +434,7 @@ public partial class Camera_Script : MonoBehaviour {
 		}
 	}
 	public virtual void showCatfishBanner () {
-		int a = 4;
-		int p = 14;
-		if (bannerCounter == a) {
+		if (bannerCounter == 4) {
 			bannerCatfishPanel.SetActive(true);
 			// Turning off interactivity3d makes Update ignore all 3D input until
 			// closeCatfishBanner turns it back on.
@@ -447,10 +442,10 @@ public partial class Camera_Script : MonoBehaviour {
 			((Animator) bannerCatfishPanel.GetComponent(typeof(Animator))).Play("FadeIn", - 1, 0);
 			showHideInterface();
 			((Animator) GameObject.Find("Hide Interface Button").GetComponent(typeof(Animator))).Play("HideInterfaceButtonHide", - 1, 0);
-			bannerCounter = p;
+			bannerCounter = 14;
 			bannerCatfishVisible = true;
 		}
-		if (bannerCounter / bannerCounterBlock == p) {
+		if (bannerCounter / bannerCounterBlock == 14) {
 			bannerCounterBlock++;
 			bannerCatfishPanel.SetActive(true);
 			interactivity3d = false;

@@ -17,7 +17,6 @@ public partial class Camera_Script : MonoBehaviour
     public virtual void unhideAll()
     {
         // cm is just the literal true, used in the equality tests below.
-        bool cm = true;
         int a = default(int);
         int p = default(int);
         for (a = 0; a < bonesModelsVisibleArray.Length; a++)
@@ -130,7 +129,7 @@ public partial class Camera_Script : MonoBehaviour
         ((Button)filterButton.GetComponent(typeof(Button))).interactable = true;
         // In solo mode with pins showing, pins are toggled only when the bones pin toggle is off
         // and the isolated group id is 1.
-        if (((itemSolo == cm) && (pinsVisible == cm)))
+        if (itemSolo && pinsVisible)
         {
             if ((!(pinsBonesToggleIsOn) && (modelGroupIdIsolated == 1)))
             {
@@ -140,7 +139,7 @@ public partial class Camera_Script : MonoBehaviour
         // A full restore of every system runs when in solo mode, when the "more muscle layers"
         // button is still interactable, or when in single-layer mode. The checks above only cover
         // models named in the two lists.
-        if (((itemSolo == cm) || (cm == ((Button)musclesLayerMoreButton.GetComponent(typeof(Button))).interactable) || (musclesLayersMode == "singleLayer")))
+        if (itemSolo || ((Button)musclesLayerMoreButton.GetComponent(typeof(Button))).interactable || musclesLayersMode == "singleLayer")
         {
             for (a = 0; a < bonesModelsVisibleArray.Length; a++)
             {
@@ -187,7 +186,7 @@ public partial class Camera_Script : MonoBehaviour
             itemSolo = false;
             // With every muscle showing, the layer counter jumps to the top layer. That is why
             // "more" is disabled and "less" is enabled.
-            if ((muscles_group == cm))
+            if (muscles_group)
             {
                 currentMusclesLayer = maxMusclesLayer;
                 ((Button)musclesLayersModeButton.GetComponent(typeof(Button))).interactable = true;
@@ -207,13 +206,13 @@ public partial class Camera_Script : MonoBehaviour
             {
                 musclesLayersModeSwitch();
             }
-            if ((pinsVisible == cm))
+            if (pinsVisible)
             {
                 ShowPins();
             }
         }
         // The pins button is enabled again only if at least one system's pin toggle is on.
-        if ((((((pinsBonesToggleIsOn == cm) || (pinsMusclesToggleIsOn == cm)) || (pinsNervesToggleIsOn == cm)) || (pinsVeinsToggleIsOn == cm)) || (pinsArteriesToggleIsOn == cm)))
+        if (pinsBonesToggleIsOn || pinsMusclesToggleIsOn || pinsNervesToggleIsOn || pinsVeinsToggleIsOn || pinsArteriesToggleIsOn)
         {
             ((Button)pinsButton.GetComponent(typeof(Button))).interactable = true;
             ((Button)pinsButtonText.GetComponent(typeof(Button))).interactable = true;
@@ -222,7 +221,7 @@ public partial class Camera_Script : MonoBehaviour
         ((Button)unhideAllButtonText.GetComponent(typeof(Button))).interactable = false;
         // The hide button follows the current selection state, though the deselectAll call at the
         // end disables it again while it is active in the hierarchy.
-        if ((itemSelected == cm))
+        if (itemSelected)
         {
             ((Button)hideButton.GetComponent(typeof(Button))).interactable = true;
             ((Button)hideButtonText.GetComponent(typeof(Button))).interactable = true;
@@ -246,7 +245,6 @@ public partial class Camera_Script : MonoBehaviour
     /// </summary>
     public virtual void frameAll()
     {
-        bool ea = true;
         enableAllPovButtons();
         ((Button)povButtonAll.GetComponent(typeof(Button))).interactable = false;
         ((Image)povButtonAll.GetComponent(typeof(Image))).color = new Color(1, 1, 1);
@@ -330,7 +328,7 @@ public partial class Camera_Script : MonoBehaviour
         allFramed = true;
         // In solo mode, framing also brings every model back. unhideAll calls deselectAll too, so
         // deselection can run twice in this path.
-        if ((itemSolo == ea))
+        if (itemSolo)
         {
             unhideAll();
         }
@@ -463,15 +461,14 @@ public partial class Camera_Script : MonoBehaviour
     /// </summary>
     public virtual void deselectAll()
     {
-        bool a = true;
         Debug.Log("deselectAll");
         ResetColor();
         noSelection = true;
-        if ((detailsPanel.activeInHierarchy == a))
+        if (detailsPanel.activeInHierarchy)
         {
             hideDetailsPanel();
         }
-        if ((hideButton.activeInHierarchy == a))
+        if (hideButton.activeInHierarchy)
         {
             ((Button)hideButton.GetComponent(typeof(Button))).interactable = false;
             ((Button)hideButtonText.GetComponent(typeof(Button))).interactable = false;
