@@ -18,7 +18,6 @@ public partial class Camera_Script : MonoBehaviour
     /// </summary>
     public virtual void load_filterGroupsToggles()
     {
-        var dr = true;
         // Each row is read as: index 0 the group id, index 1 the relation name, and indexes 2 to
         // 10 the localized labels in the order of the language checks below.
         var groupsReadDBArrayList = groupsReadDB();
@@ -172,9 +171,8 @@ public partial class Camera_Script : MonoBehaviour
         {
             filterGroupsScrollPanel.GetComponent<ScrollRect>().enabled = false;
         }
-        // dr is always true, so each test is just "group on and has pins". The pins button is
-        // usable only if at least one shown group has pins.
-        if ((bones_group == dr && pinsBonesArray.Length > 0) || (muscles_group == dr && pinsMusclesArray.Length > 0) || (nerves_group == dr && pinsNervesArray.Length > 0) || (veins_group == dr && pinsVeinsArray.Length > 0) || (arteries_group == dr && pinsArteriesArray.Length > 0))
+        // The pins button is usable only if at least one shown group has pins.
+        if ((bones_group && pinsBonesArray.Length > 0) || (muscles_group && pinsMusclesArray.Length > 0) || (nerves_group && pinsNervesArray.Length > 0) || (veins_group && pinsVeinsArray.Length > 0) || (arteries_group && pinsArteriesArray.Length > 0))
         {
             (pinsButton.GetComponent(typeof(Button)) as Button).interactable = true;
             (pinsButtonText.GetComponent(typeof(Button)) as Button).interactable = true;
@@ -207,7 +205,6 @@ public partial class Camera_Script : MonoBehaviour
     /// </summary>
     public virtual void showHideGroup(string groupName)
     {
-        var dr = true;
         var toggleGroupName = GameObject.Find(((("Group " + groupName) + " Toggle"))).GetComponent(typeof(Toggle)) as Toggle;
         GameObject groupHierarchy = null;
         // There is no break, so if names repeat, the last matching object wins.
@@ -218,7 +215,7 @@ public partial class Camera_Script : MonoBehaviour
                 groupHierarchy = item;
             }
         }
-        if (toggleGroupName.isOn == dr)
+        if (toggleGroupName.isOn)
         {
             // unhideAll runs before the group is activated, and is skipped in solo mode.
             if (!itemSolo)
@@ -310,7 +307,7 @@ public partial class Camera_Script : MonoBehaviour
             }
             // Re-enabled only if some group's pins toggle flag is already on. This checks the
             // flags, not whether pins exist.
-            if (pinsBonesToggleIsOn == dr || pinsMusclesToggleIsOn == dr || pinsNervesToggleIsOn == dr || pinsVeinsToggleIsOn == dr || pinsArteriesToggleIsOn == dr)
+            if (pinsBonesToggleIsOn || pinsMusclesToggleIsOn || pinsNervesToggleIsOn || pinsVeinsToggleIsOn || pinsArteriesToggleIsOn)
             {
                 (pinsButton.GetComponent(typeof(Button)) as Button).interactable = true;
                 (pinsButtonText.GetComponent(typeof(Button)) as Button).interactable = true;
@@ -385,30 +382,30 @@ public partial class Camera_Script : MonoBehaviour
         // arteries, skipping groups that are off. E.g. 3 hidden bones and 2 hidden nerves give 5
         // entries, bones first.
         allModelsHiddenArray = new GameObject[0];
-        if (bones_group == dr)
+        if (bones_group)
         {
             allModelsHiddenArray = allModelsHiddenArray.Concat(bonesModelsHiddenArray).ToArray();
         }
-        if (muscles_group == dr)
+        if (muscles_group)
         {
             allModelsHiddenArray = allModelsHiddenArray.Concat(musclesModelsHiddenArray).ToArray();
         }
-        if (nerves_group == dr)
+        if (nerves_group)
         {
             allModelsHiddenArray = allModelsHiddenArray.Concat(nervesModelsHiddenArray).ToArray();
         }
-        if (veins_group == dr)
+        if (veins_group)
         {
             allModelsHiddenArray = allModelsHiddenArray.Concat(veinsModelsHiddenArray).ToArray();
         }
-        if (arteries_group == dr)
+        if (arteries_group)
         {
             allModelsHiddenArray = allModelsHiddenArray.Concat(arteriesModelsHiddenArray).ToArray();
         }
         allVisibleModelsArray = new UnityScript.Lang.Array((IEnumerable)allModelsHiddenArray);
         // In solo mode only the Bones toggle stays interactable and the other group toggles are
         // locked.
-        if (itemSolo == dr)
+        if (itemSolo)
         {
             // The Find guards skip groups that got no row because they had no visible models.
             if (GameObject.Find("Group Bones Toggle"))
@@ -489,7 +486,7 @@ public partial class Camera_Script : MonoBehaviour
                 // With one group left, the first group still on, in the order bones to arteries,
                 // has its toggle locked so it cannot be hidden. These lookups are unguarded, so a
                 // group flagged on must have a row.
-                if (bones_group == dr)
+                if (bones_group)
                 {
                     (GameObject.Find("Group Bones Toggle").GetComponent(typeof(Toggle)) as Toggle).interactable = false;
                     if (pinsBonesArray.Length > 0)
@@ -500,7 +497,7 @@ public partial class Camera_Script : MonoBehaviour
                 }
                 else
                 {
-                    if (muscles_group == dr)
+                    if (muscles_group)
                     {
                         (GameObject.Find("Group Muscles Toggle").GetComponent(typeof(Toggle)) as Toggle).interactable = false;
                         if (pinsMusclesArray.Length > 0)
@@ -511,7 +508,7 @@ public partial class Camera_Script : MonoBehaviour
                     }
                     else
                     {
-                        if (nerves_group == dr)
+                        if (nerves_group)
                         {
                             (GameObject.Find("Group Nerves Toggle").GetComponent(typeof(Toggle)) as Toggle).interactable = false;
                             if (pinsNervesArray.Length > 0)
@@ -522,7 +519,7 @@ public partial class Camera_Script : MonoBehaviour
                         }
                         else
                         {
-                            if (veins_group == dr)
+                            if (veins_group)
                             {
                                 (GameObject.Find("Group Veins Toggle").GetComponent(typeof(Toggle)) as Toggle).interactable = false;
                                 if (pinsVeinsArray.Length > 0)
@@ -533,7 +530,7 @@ public partial class Camera_Script : MonoBehaviour
                             }
                             else
                             {
-                                if (arteries_group == dr)
+                                if (arteries_group)
                                 {
                                     (GameObject.Find("Group Arteries Toggle").GetComponent(typeof(Toggle)) as Toggle).interactable = false;
                                     if (pinsArteriesArray.Length > 0)

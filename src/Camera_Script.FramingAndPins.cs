@@ -11,8 +11,8 @@ public partial class Camera_Script : MonoBehaviour
 	{
 		enableAllPovButtons();
 		cameraStartPos = Camera.main.transform.position;
-		// flag is always true. Isolation happens only once; while solo, a call reaches the pin
-		// branch only if a pin is selected.
+		// Isolation happens only once; while solo, a call reaches the pin branch only if a pin
+		// is selected.
 		if (itemSelected && !itemSolo)
 		{
 			modelGroupIdIsolated = modelGroupId;

@@ -244,22 +244,22 @@ public partial class Camera_Script : MonoBehaviour
     [Serializable]
     internal sealed partial class CameraLoadGenerator : GenericGenerator<AsyncOperation>
     {
-        internal string bf;
-        internal Camera_Script bg;
+        internal string sceneName;
+        internal Camera_Script owner;
         /// <summary>
         /// Stores the scene name and owner so each GetEnumerator call builds a fresh enumerator
         /// with the same inputs.
         /// </summary>
-        public CameraLoadGenerator(string sceneName, Camera_Script self_)
+        public CameraLoadGenerator(string sceneName, Camera_Script owner)
         {
-            bf = sceneName;
-            bg = self_;
+            this.sceneName = sceneName;
+            this.owner = owner;
         }
         public override IEnumerator<AsyncOperation> GetEnumerator()
         {
             // A new enumerator is created for each call, so iterating the generator twice does not
             // share state.
-            return new CameraLoadEnumerator(bf, bg);
+            return new CameraLoadEnumerator(sceneName, owner);
         }
         [Serializable]
         internal sealed partial class CameraLoadEnumerator : GenericGeneratorEnumerator<AsyncOperation>, IEnumerator
@@ -278,9 +278,6 @@ public partial class Camera_Script : MonoBehaviour
             internal int parsedLayerNumber;
             internal IEnumerator layersEnumerator;
             internal ArrayList pinsEnabledData;
-            internal Component[] bv;
-            internal Text bw;
-            internal int bx;
             internal Component[] rightPanelTexts;
             internal int textIndex;
             internal float dimAlpha;
@@ -293,10 +290,10 @@ public partial class Camera_Script : MonoBehaviour
             /// The scene name and owner are copied into fields because the enumerator's state must
             /// outlive the constructor across yields.
             /// </summary>
-            public CameraLoadEnumerator(string sceneName, Camera_Script self_)
+            public CameraLoadEnumerator(string sceneName, Camera_Script owner)
             {
                 regionName = sceneName;
-                owner = self_;
+                this.owner = owner;
             }
         }
     }

@@ -143,24 +143,15 @@ public partial class Camera_Script : MonoBehaviour {
 				}
 				// Copies the camera's x and y onto DummyCenterObj and pins its z to 0. On release
 				// the dummy's position is copied to RelativeCenterObj.
-				float ci = Camera.main.transform.position.x;
-				Vector3 cj = GameObject.Find("DummyCenterObj").transform.position;
-				float ej;
-				cj.x = ej = ci;
-				Vector3 ek;
-				GameObject.Find("DummyCenterObj").transform.position = ek = cj;
-				float ck = Camera.main.transform.position.y;
-				Vector3 cl = GameObject.Find("DummyCenterObj").transform.position;
-				float em;
-				cl.y = em = ck;
-				Vector3 en;
-				GameObject.Find("DummyCenterObj").transform.position = en = cl;
-				int cm = 0;
-				Vector3 cn = GameObject.Find("DummyCenterObj").transform.position;
-				float eo;
-				cn.z = eo = cm;
-				Vector3 ep;
-				GameObject.Find("DummyCenterObj").transform.position = ep = cn;
+				Vector3 dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+				dummyPosition.x = Camera.main.transform.position.x;
+				GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
+				dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+				dummyPosition.y = Camera.main.transform.position.y;
+				GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
+				dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+				dummyPosition.z = 0;
+				GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
 				if (Input.GetTouch(0).phase == TouchPhase.Ended) {
 				if (Input.GetTouch(1).phase == TouchPhase.Ended) {
 				// Skipped after a double-tap selection, so the framed item keeps its centre.
@@ -248,24 +239,15 @@ public partial class Camera_Script : MonoBehaviour {
 				allFramed = false;
 				enableAllPovButtons();
 				}
-				float co = Camera.main.transform.position.x;
-				Vector3 cp = GameObject.Find("DummyCenterObj").transform.position;
-				float ey;
-				cp.x = ey = co;
-				Vector3 ez;
-				GameObject.Find("DummyCenterObj").transform.position = ez = cp;
-				float cq = Camera.main.transform.position.y;
-				Vector3 cr = GameObject.Find("DummyCenterObj").transform.position;
-				float fb;
-				cr.y = fb = cq;
-				Vector3 fc;
-				GameObject.Find("DummyCenterObj").transform.position = fc = cr;
-				int cs = 0;
-				Vector3 ct = GameObject.Find("DummyCenterObj").transform.position;
-				float fd;
-				ct.z = fd = cs;
-				Vector3 fe;
-				GameObject.Find("DummyCenterObj").transform.position = fe = ct;
+				Vector3 dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+				dummyPosition.x = Camera.main.transform.position.x;
+				GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
+				dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+				dummyPosition.y = Camera.main.transform.position.y;
+				GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
+				dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+				dummyPosition.z = 0;
+				GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
 				}
 				if (Input.GetMouseButtonUp(1) || (Input.GetKey(KeyCode.RightControl) || Input.GetKey(KeyCode.LeftControl)) && Input.GetMouseButtonUp(0)) {
 				GameObject.Find("RelativeCenterObj").transform.position = GameObject.Find("DummyCenterObj").transform.position;

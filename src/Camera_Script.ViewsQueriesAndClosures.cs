@@ -16,7 +16,6 @@ public partial class Camera_Script : MonoBehaviour
     /// </summary>
     public virtual void unhideAll()
     {
-        // cm is just the literal true, used in the equality tests below.
         int a = default(int);
         int p = default(int);
         for (a = 0; a < bonesModelsVisibleArray.Length; a++)
@@ -687,10 +686,10 @@ public partial class Camera_Script : MonoBehaviour
     {
         internal string selectedObj;
         internal Camera_Script owner;
-        public SelectedObjGenerator(string selectedObj, Camera_Script self_)
+        public SelectedObjGenerator(string selectedObj, Camera_Script owner)
         {
             this.selectedObj = selectedObj;
-            owner = self_;
+            this.owner = owner;
         }
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
         {
@@ -715,10 +714,10 @@ public partial class Camera_Script : MonoBehaviour
             internal System.Collections.IEnumerator enumeratorD;
             internal string selectedObj;
             internal Camera_Script owner;
-            public SelectedObjEnumerator(string selectedObj, Camera_Script self_)
+            public SelectedObjEnumerator(string selectedObj, Camera_Script owner)
             {
                 this.selectedObj = selectedObj;
-                owner = self_;
+                this.owner = owner;
             }
         }
     }

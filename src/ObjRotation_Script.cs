@@ -31,7 +31,7 @@ public class ObjRotation_Script : MonoBehaviour
     bool drag;
     Touch touch;
     public static bool isRotating;
-    public bool pepppo;
+    public bool paused;
 
     // OnAwake
     public void Awake()
@@ -46,11 +46,9 @@ public class ObjRotation_Script : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool cond3dInteractivity = (true);
-
         // Input is handled only while the app is not paused, the regions mode is off and 3D
         // interactivity is on.
-        if (!pepppo && Camera_Script.regionsIndex == false && Camera_Script.interactivity3d == cond3dInteractivity)
+        if (!paused && Camera_Script.regionsIndex == false && Camera_Script.interactivity3d)
         {
             //Mouse Controll
             if (isTouchDevice == false)
@@ -256,6 +254,6 @@ public class ObjRotation_Script : MonoBehaviour
     void OnApplicationPause(bool pauseStatus)
     {
         // This blocks input while the app is paused and enables it again on resume.
-        pepppo = pauseStatus;
+        paused = pauseStatus;
     }
 }
