@@ -31,10 +31,9 @@ public partial class Camera_Script : MonoBehaviour
 			allFramed = false;
 			selectedWithDoubleClick = true;
 			((UI.Button)musclesLayersModeButton.GetComponent(typeof(UI.Button))).interactable = false;
-			float num = 0.2f;
 			Color color = ((UI.Text)musclesLayersModeButtonText.GetComponent(typeof(UI.Text))).color;
 			// Alpha 0.2 dims the label of the disabled layer-mode button.
-			color.a = num;
+			color.a = 0.2f;
 			((UI.Text)musclesLayersModeButtonText.GetComponent(typeof(UI.Text))).color = color;
 			((UI.Button)musclesLayerMoreButton.GetComponent(typeof(UI.Button))).interactable = false;
 			((UI.Button)musclesLayerLessButton.GetComponent(typeof(UI.Button))).interactable = false;
@@ -62,8 +61,8 @@ public partial class Camera_Script : MonoBehaviour
 			i = 0;
 			while (i < musclesModelsVisibleArray.Length)
 			{
-				string name2 = musclesModelsVisibleArray[i].name;
-				if (name2 != selectedModelName)
+				string name = musclesModelsVisibleArray[i].name;
+				if (name != selectedModelName)
 				{
 					musclesModelsVisibleArray[i].SetActive(false);
 				}
@@ -72,8 +71,8 @@ public partial class Camera_Script : MonoBehaviour
 			i = 0;
 			while (i < nervesModelsVisibleArray.Length)
 			{
-				string name3 = nervesModelsVisibleArray[i].name;
-				if (name3 != selectedModelName)
+				string name = nervesModelsVisibleArray[i].name;
+				if (name != selectedModelName)
 				{
 					nervesModelsVisibleArray[i].SetActive(false);
 				}
@@ -82,8 +81,8 @@ public partial class Camera_Script : MonoBehaviour
 			i = 0;
 			while (i < veinsModelsVisibleArray.Length)
 			{
-				string name4 = veinsModelsVisibleArray[i].name;
-				if (name4 != selectedModelName)
+				string name = veinsModelsVisibleArray[i].name;
+				if (name != selectedModelName)
 				{
 					veinsModelsVisibleArray[i].SetActive(false);
 				}
@@ -92,8 +91,8 @@ public partial class Camera_Script : MonoBehaviour
 			i = 0;
 			while (i < arteriesModelsVisibleArray.Length)
 			{
-				string name5 = arteriesModelsVisibleArray[i].name;
-				if (name5 != selectedModelName)
+				string name = arteriesModelsVisibleArray[i].name;
+				if (name != selectedModelName)
 				{
 					arteriesModelsVisibleArray[i].SetActive(false);
 				}
@@ -104,12 +103,12 @@ public partial class Camera_Script : MonoBehaviour
 				i = 0;
 				while (i < bonesModelsHiddenArray.Length)
 				{
-					string name6 = bonesModelsHiddenArray[i].name;
+					string name = bonesModelsHiddenArray[i].name;
 					// Hidden-array objects are matched by the first 5 characters of colliderName +
 					// "H" + id. colliderName needs at least 5 characters or Substring throws.
 					// Every other hidden object loses its collider, so it can no longer be picked.
-					string text = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
-					if (name6 != text)
+					string hiddenName = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
+					if (name != hiddenName)
 					{
 						bonesModelsHiddenArray[i].GetComponent<Collider>().enabled = false;
 					}
@@ -119,9 +118,9 @@ public partial class Camera_Script : MonoBehaviour
 			i = 0;
 			while (i < musclesModelsHiddenArray.Length)
 			{
-				string name7 = musclesModelsHiddenArray[i].name;
-				string text2 = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
-				if (name7 != text2)
+				string name = musclesModelsHiddenArray[i].name;
+				string hiddenName = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
+				if (name != hiddenName)
 				{
 					musclesModelsHiddenArray[i].GetComponent<Collider>().enabled = false;
 				}
@@ -130,9 +129,9 @@ public partial class Camera_Script : MonoBehaviour
 			i = 0;
 			while (i < nervesModelsHiddenArray.Length)
 			{
-				string name8 = nervesModelsHiddenArray[i].name;
-				string text3 = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
-				if (name8 != text3)
+				string name = nervesModelsHiddenArray[i].name;
+				string hiddenName = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
+				if (name != hiddenName)
 				{
 					nervesModelsHiddenArray[i].GetComponent<Collider>().enabled = false;
 				}
@@ -141,9 +140,9 @@ public partial class Camera_Script : MonoBehaviour
 			i = 0;
 			while (i < veinsModelsHiddenArray.Length)
 			{
-				string name9 = veinsModelsHiddenArray[i].name;
-				string text4 = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
-				if (name9 != text4)
+				string name = veinsModelsHiddenArray[i].name;
+				string hiddenName = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
+				if (name != hiddenName)
 				{
 					veinsModelsHiddenArray[i].GetComponent<Collider>().enabled = false;
 				}
@@ -152,9 +151,9 @@ public partial class Camera_Script : MonoBehaviour
 			i = 0;
 			while (i < arteriesModelsHiddenArray.Length)
 			{
-				string name10 = arteriesModelsHiddenArray[i].name;
-				string text5 = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
-				if (name10 != text5)
+				string name = arteriesModelsHiddenArray[i].name;
+				string hiddenName = colliderName.Substring(0, 5) + "H" + selectedModelIdString;
+				if (name != hiddenName)
 				{
 					arteriesModelsHiddenArray[i].GetComponent<Collider>().enabled = false;
 				}
@@ -318,18 +317,15 @@ public partial class Camera_Script : MonoBehaviour
 		centerToRelativeCenterObj();
 		// DummyCenterObj takes the camera's current x and y and z = 0. Outside region mode this is
 		// the position before framing.
-		float x = Camera.main.transform.position.x;
-		Vector3 position2 = GameObject.Find("DummyCenterObj").transform.position;
-		position2.x = x;
-		GameObject.Find("DummyCenterObj").transform.position = position2;
-		float y = Camera.main.transform.position.y;
-		Vector3 position3 = GameObject.Find("DummyCenterObj").transform.position;
-		position3.y = y;
-		GameObject.Find("DummyCenterObj").transform.position = position3;
-		int num = 0;
-		Vector3 position4 = GameObject.Find("DummyCenterObj").transform.position;
-		position4.z = num;
-		GameObject.Find("DummyCenterObj").transform.position = position4;
+		Vector3 dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+		dummyPosition.x = Camera.main.transform.position.x;
+		GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
+		dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+		dummyPosition.y = Camera.main.transform.position.y;
+		GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
+		dummyPosition = GameObject.Find("DummyCenterObj").transform.position;
+		dummyPosition.z = 0;
+		GameObject.Find("DummyCenterObj").transform.position = dummyPosition;
 		// Record the position after framing, so later moves start from the framed view.
 		cameraStartPos = Camera.main.transform.position;
 	}
@@ -525,18 +521,18 @@ public partial class Camera_Script : MonoBehaviour
 			// must still be active.
 			GameObject.Find(selectedModelName).SetActive(false);
 			// colliderName needs at least 6 characters here.
-			string text = colliderName.Substring(0, 6) + selectedModelIdString;
-			GameObject.Find(text).GetComponent<Collider>().enabled = false;
+			string colliderObjectName = colliderName.Substring(0, 6) + selectedModelIdString;
+			GameObject.Find(colliderObjectName).GetComponent<Collider>().enabled = false;
 			noSelection = true;
 			itemSelected = false;
 			hideDetailsPanel();
 			// The two lists are added to together, so each visible name and its collider-object
 			// name share an index.
 			selectedVisibleModelsArray.Add(selectedModelName);
-			selectedHiddenModelsArray.Add(text);
+			selectedHiddenModelsArray.Add(colliderObjectName);
 			for (int i = 0; i < allVisibleModelsArray.length; i++)
 			{
-				if (RuntimeServices.EqualityOperator(allVisibleModelsArray[i], GameObject.Find(text)))
+				if (RuntimeServices.EqualityOperator(allVisibleModelsArray[i], GameObject.Find(colliderObjectName)))
 				{
 					allVisibleModelsArray.RemoveAt(i);
 				}

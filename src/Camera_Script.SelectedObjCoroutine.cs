@@ -45,101 +45,101 @@ public partial class Camera_Script : MonoBehaviour
                 // The gallery button is off by default and only turns on when the gallery query
                 // returns at least one row.
                 owner.detailsNameGalleryButton.SetActive(false);
-                listA = owner.galleryReadDB("name");
-                if (listA.Count > 0)
+                galleryNameArrayList = owner.galleryReadDB("name");
+                if (galleryNameArrayList.Count > 0)
                 {
                     owner.detailsNameGalleryButton.SetActive(true);
                 }
                 // Both names are cleared so an item without rows does not show the previous
                 // selection's names.
-                textA = null;
-                textB = null;
+                mainName = null;
+                secondaryName = null;
                 // Only "model" and "pin" fill the names. Any other value leaves the name fields as
                 // they were, but the panel still opens after the delay.
                 if (selectedObj == "model")
                 {
                     owner.hideDetailsPanel();
-                    listB = owner.detailsReadDB();
-                    enumeratorA = UnityRuntimeServices.GetEnumerator(listB);
-                    // Each row overwrites textA, so with several rows the last one wins. With no
-                    // rows, textA stays null and the name text is set to null.
-                    while (enumeratorA.MoveNext())
+                    detailsArrayList = owner.detailsReadDB();
+                    mainEnumerator = UnityRuntimeServices.GetEnumerator(detailsArrayList);
+                    // Each row overwrites mainName, so with several rows the last one wins. With no
+                    // rows, mainName stays null and the name text is set to null.
+                    while (mainEnumerator.MoveNext())
                     {
-                        object row = enumeratorA.Current;
-                        listC = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
+                        object row = mainEnumerator.Current;
+                        mainRow = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
                         object name;
                         // Column 0 is the fallback for any main language not listed, so an unknown
                         // code shows that column rather than failing. Column 10 is never used for
                         // the main name.
                         if (owner.languageMain == "it")
-                            name = listC[1];
+                            name = mainRow[1];
                         else if (owner.languageMain == "fr")
-                            name = listC[2];
+                            name = mainRow[2];
                         else if (owner.languageMain == "de")
-                            name = listC[3];
+                            name = mainRow[3];
                         else if (owner.languageMain == "jp")
-                            name = listC[4];
+                            name = mainRow[4];
                         else if (owner.languageMain == "ko")
-                            name = listC[5];
+                            name = mainRow[5];
                         else if (owner.languageMain == "zh")
-                            name = listC[6];
+                            name = mainRow[6];
                         else if (owner.languageMain == "ru")
-                            name = listC[7];
+                            name = mainRow[7];
                         else if (owner.languageMain == "es")
-                            name = listC[8];
+                            name = mainRow[8];
                         else if (owner.languageMain == "pt")
-                            name = listC[9];
+                            name = mainRow[9];
                         else
-                            name = listC[0];
+                            name = mainRow[0];
                         // Coerce turns a non-string cell into a string, so numeric or other cell
                         // values still display.
-                        textA = (string) ((name is string) ? name : RuntimeServices.Coerce(name, typeof(string)));
-                        UnityRuntimeServices.Update(enumeratorA, listC);
+                        mainName = (string) ((name is string) ? name : RuntimeServices.Coerce(name, typeof(string)));
+                        UnityRuntimeServices.Update(mainEnumerator, mainRow);
                     }
-                    owner.detailNameText.text = textA;
+                    owner.detailNameText.text = mainName;
                     // The second line is shown only when the two language codes differ. Equal
                     // codes would repeat the same column.
                     if (owner.languageSecondary != owner.languageMain)
                     {
                         // The same result set is walked a second time with a new enumerator, so
                         // the secondary pass reads the rows from the beginning.
-                        enumeratorB = UnityRuntimeServices.GetEnumerator(listB);
-                        while (enumeratorB.MoveNext())
+                        secondaryEnumerator = UnityRuntimeServices.GetEnumerator(detailsArrayList);
+                        while (secondaryEnumerator.MoveNext())
                         {
-                            object row = enumeratorB.Current;
-                            listD = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
+                            object row = secondaryEnumerator.Current;
+                            secondaryRow = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
                             object name;
                             // Only the secondary language can pick "latin" (column 10). Indexing
                             // assumes every row has at least 11 columns, otherwise this throws.
                             if (owner.languageSecondary == "it")
-                                name = listD[1];
+                                name = secondaryRow[1];
                             else if (owner.languageSecondary == "fr")
-                                name = listD[2];
+                                name = secondaryRow[2];
                             else if (owner.languageSecondary == "de")
-                                name = listD[3];
+                                name = secondaryRow[3];
                             else if (owner.languageSecondary == "jp")
-                                name = listD[4];
+                                name = secondaryRow[4];
                             else if (owner.languageSecondary == "ko")
-                                name = listD[5];
+                                name = secondaryRow[5];
                             else if (owner.languageSecondary == "zh")
-                                name = listD[6];
+                                name = secondaryRow[6];
                             else if (owner.languageSecondary == "ru")
-                                name = listD[7];
+                                name = secondaryRow[7];
                             else if (owner.languageSecondary == "es")
-                                name = listD[8];
+                                name = secondaryRow[8];
                             else if (owner.languageSecondary == "pt")
-                                name = listD[9];
+                                name = secondaryRow[9];
                             else if (owner.languageSecondary == "latin")
-                                name = listD[10];
+                                name = secondaryRow[10];
                             else
-                                name = listD[0];
-                            // If the rows are empty, textB stays null and the second label is enabled
+                                name = secondaryRow[0];
+                            // If the rows are empty, secondaryName stays null and the second label is enabled
                             // with null text.
-                            textB = (string) ((name is string) ? name : RuntimeServices.Coerce(name, typeof(string)));
-                            UnityRuntimeServices.Update(enumeratorB, listD);
+                            secondaryName = (string) ((name is string) ? name : RuntimeServices.Coerce(name, typeof(string)));
+                            UnityRuntimeServices.Update(secondaryEnumerator, secondaryRow);
                         }
                         owner.detailName2Text.SetActive(true);
-                        ((Text) owner.detailName2Text.GetComponent(typeof(Text))).text = textB;
+                        ((Text) owner.detailName2Text.GetComponent(typeof(Text))).text = secondaryName;
                     }
                     else
                     {
@@ -151,83 +151,83 @@ public partial class Camera_Script : MonoBehaviour
                     // Pins use their own gallery query, which replaces the visibility set by the
                     // name-based check above.
                     owner.detailsNameGalleryButton.SetActive(false);
-                    listE = owner.galleryPinReadDB();
-                    if (listE.Count > 0)
+                    galleryPinArrayList = owner.galleryPinReadDB();
+                    if (galleryPinArrayList.Count > 0)
                     {
                         owner.detailsNameGalleryButton.SetActive(true);
                     }
                     owner.hideDetailsPanel();
                     // Pin rows must follow the same column order as model rows, because the same
                     // indices 0–10 are used for each language.
-                    listF = owner.detailsPinReadDB();
-                    enumeratorC = UnityRuntimeServices.GetEnumerator(listF);
-                    while (enumeratorC.MoveNext())
+                    detailsPinArrayList = owner.detailsPinReadDB();
+                    pinMainEnumerator = UnityRuntimeServices.GetEnumerator(detailsPinArrayList);
+                    while (pinMainEnumerator.MoveNext())
                     {
-                        object row = enumeratorC.Current;
-                        listG = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
+                        object row = pinMainEnumerator.Current;
+                        pinMainRow = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
                         object name;
                         if (owner.languageMain == "it")
-                            name = listG[1];
+                            name = pinMainRow[1];
                         else if (owner.languageMain == "fr")
-                            name = listG[2];
+                            name = pinMainRow[2];
                         else if (owner.languageMain == "de")
-                            name = listG[3];
+                            name = pinMainRow[3];
                         else if (owner.languageMain == "jp")
-                            name = listG[4];
+                            name = pinMainRow[4];
                         else if (owner.languageMain == "ko")
-                            name = listG[5];
+                            name = pinMainRow[5];
                         else if (owner.languageMain == "zh")
-                            name = listG[6];
+                            name = pinMainRow[6];
                         else if (owner.languageMain == "ru")
-                            name = listG[7];
+                            name = pinMainRow[7];
                         else if (owner.languageMain == "es")
-                            name = listG[8];
+                            name = pinMainRow[8];
                         else if (owner.languageMain == "pt")
-                            name = listG[9];
+                            name = pinMainRow[9];
                         else
-                            name = listG[0];
-                        textA = (string) ((name is string) ? name : RuntimeServices.Coerce(name, typeof(string)));
-                        UnityRuntimeServices.Update(enumeratorC, listG);
+                            name = pinMainRow[0];
+                        mainName = (string) ((name is string) ? name : RuntimeServices.Coerce(name, typeof(string)));
+                        UnityRuntimeServices.Update(pinMainEnumerator, pinMainRow);
                     }
                     // As with models, the last row's main-language name is the one shown.
-                    owner.detailNameText.text = textA;
+                    owner.detailNameText.text = mainName;
                     // A pin falls back to column 0 for an unknown language, just as a model part
                     // does.
                     if (owner.languageSecondary != owner.languageMain)
                     {
-                        enumeratorD = UnityRuntimeServices.GetEnumerator(listF);
-                        while (enumeratorD.MoveNext())
+                        pinSecondaryEnumerator = UnityRuntimeServices.GetEnumerator(detailsPinArrayList);
+                        while (pinSecondaryEnumerator.MoveNext())
                         {
-                            object row = enumeratorD.Current;
-                            listH = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
+                            object row = pinSecondaryEnumerator.Current;
+                            pinSecondaryRow = (ArrayList) ((row is ArrayList) ? row : RuntimeServices.Coerce(row, typeof(ArrayList)));
                             object name;
                             if (owner.languageSecondary == "it")
-                                name = listH[1];
+                                name = pinSecondaryRow[1];
                             else if (owner.languageSecondary == "fr")
-                                name = listH[2];
+                                name = pinSecondaryRow[2];
                             else if (owner.languageSecondary == "de")
-                                name = listH[3];
+                                name = pinSecondaryRow[3];
                             else if (owner.languageSecondary == "jp")
-                                name = listH[4];
+                                name = pinSecondaryRow[4];
                             else if (owner.languageSecondary == "ko")
-                                name = listH[5];
+                                name = pinSecondaryRow[5];
                             else if (owner.languageSecondary == "zh")
-                                name = listH[6];
+                                name = pinSecondaryRow[6];
                             else if (owner.languageSecondary == "ru")
-                                name = listH[7];
+                                name = pinSecondaryRow[7];
                             else if (owner.languageSecondary == "es")
-                                name = listH[8];
+                                name = pinSecondaryRow[8];
                             else if (owner.languageSecondary == "pt")
-                                name = listH[9];
+                                name = pinSecondaryRow[9];
                             else if (owner.languageSecondary == "latin")
-                                name = listH[10];
+                                name = pinSecondaryRow[10];
                             else
-                                name = listH[0];
-                            textB = (string) ((name is string) ? name : RuntimeServices.Coerce(name, typeof(string)));
-                            UnityRuntimeServices.Update(enumeratorD, listH);
+                                name = pinSecondaryRow[0];
+                            secondaryName = (string) ((name is string) ? name : RuntimeServices.Coerce(name, typeof(string)));
+                            UnityRuntimeServices.Update(pinSecondaryEnumerator, pinSecondaryRow);
                         }
                         owner.detailName2Text.SetActive(true);
-                        ((Text) owner.detailName2Text.GetComponent(typeof(Text))).text = textB;
+                        ((Text) owner.detailName2Text.GetComponent(typeof(Text))).text = secondaryName;
                     }
                     else
                     {

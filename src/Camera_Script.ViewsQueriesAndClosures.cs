@@ -698,20 +698,20 @@ public partial class Camera_Script : MonoBehaviour
         [Serializable]
         internal sealed partial class SelectedObjEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
         {
-            internal System.Collections.ArrayList listA;
-            internal string textA;
-            internal string textB;
-            internal System.Collections.ArrayList listB;
-            internal System.Collections.ArrayList listC;
-            internal System.Collections.IEnumerator enumeratorA;
-            internal System.Collections.ArrayList listD;
-            internal System.Collections.IEnumerator enumeratorB;
-            internal System.Collections.ArrayList listE;
-            internal System.Collections.ArrayList listF;
-            internal System.Collections.ArrayList listG;
-            internal System.Collections.IEnumerator enumeratorC;
-            internal System.Collections.ArrayList listH;
-            internal System.Collections.IEnumerator enumeratorD;
+            internal System.Collections.ArrayList galleryNameArrayList;
+            internal string mainName;
+            internal string secondaryName;
+            internal System.Collections.ArrayList detailsArrayList;
+            internal System.Collections.ArrayList mainRow;
+            internal System.Collections.IEnumerator mainEnumerator;
+            internal System.Collections.ArrayList secondaryRow;
+            internal System.Collections.IEnumerator secondaryEnumerator;
+            internal System.Collections.ArrayList galleryPinArrayList;
+            internal System.Collections.ArrayList detailsPinArrayList;
+            internal System.Collections.ArrayList pinMainRow;
+            internal System.Collections.IEnumerator pinMainEnumerator;
+            internal System.Collections.ArrayList pinSecondaryRow;
+            internal System.Collections.IEnumerator pinSecondaryEnumerator;
             internal string selectedObj;
             internal Camera_Script owner;
             public SelectedObjEnumerator(string selectedObj, Camera_Script owner)
