@@ -4,7 +4,6 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityScript.Lang;
-using Array = System.Array;
 
 public partial class Camera_Script : MonoBehaviour
 {
@@ -16,9 +15,8 @@ public partial class Camera_Script : MonoBehaviour
 	{
 		// GameObject.Find returns null when no toggle has this exact name, and then this line
 		// throws.
-		Toggle component = (Toggle)GameObject.Find("Group " + groupName + " Pins Toggle").GetComponent(typeof(Toggle));
-		int num = default(int);
-		if (component.isOn)
+		Toggle toggle = (Toggle)GameObject.Find("Group " + groupName + " Pins Toggle").GetComponent(typeof(Toggle));
+		if (toggle.isOn)
 		{
 			if (groupName == "Bones")
 			{
@@ -68,13 +66,13 @@ public partial class Camera_Script : MonoBehaviour
 			// disabled, so they can no longer be picked.
 			if (groupName == "Bones")
 			{
-				for (num = 0; num < Extensions.get_length((Array)pinsBonesArray); num++)
+				for (int i = 0; i < pinsBonesArray.Length; i++)
 				{
-					pinsBonesArray[num].SetActive(false);
+					pinsBonesArray[i].SetActive(false);
 					// The disc array is indexed by the pin array's length, so each disc array must
 					// be at least as long as its pin array, or this throws
 					// IndexOutOfRangeException.
-					pinsBonesDiscArray[num].GetComponent<Collider>().enabled = false;
+					pinsBonesDiscArray[i].GetComponent<Collider>().enabled = false;
 				}
 				groupBonesPinsToggleEnabled = false;
 				pinsBonesToggleIsOn = false;
@@ -82,40 +80,40 @@ public partial class Camera_Script : MonoBehaviour
 			}
 			else if (groupName == "Muscles")
 			{
-				for (num = 0; num < Extensions.get_length((Array)pinsMusclesArray); num++)
+				for (int i = 0; i < pinsMusclesArray.Length; i++)
 				{
-					pinsMusclesArray[num].SetActive(false);
-					pinsMusclesDiscArray[num].GetComponent<Collider>().enabled = false;
+					pinsMusclesArray[i].SetActive(false);
+					pinsMusclesDiscArray[i].GetComponent<Collider>().enabled = false;
 				}
 				groupMusclesPinsToggleEnabled = false;
 				pinsMusclesToggleIsOn = false;
 			}
 			else if (groupName == "Nerves")
 			{
-				for (num = 0; num < Extensions.get_length((Array)pinsNervesArray); num++)
+				for (int i = 0; i < pinsNervesArray.Length; i++)
 				{
-					pinsNervesArray[num].SetActive(false);
-					pinsNervesDiscArray[num].GetComponent<Collider>().enabled = false;
+					pinsNervesArray[i].SetActive(false);
+					pinsNervesDiscArray[i].GetComponent<Collider>().enabled = false;
 				}
 				groupNervesPinsToggleEnabled = false;
 				pinsNervesToggleIsOn = false;
 			}
 			else if (groupName == "Veins")
 			{
-				for (num = 0; num < Extensions.get_length((Array)pinsVeinsArray); num++)
+				for (int i = 0; i < pinsVeinsArray.Length; i++)
 				{
-					pinsVeinsArray[num].SetActive(false);
-					pinsVeinsDiscArray[num].GetComponent<Collider>().enabled = false;
+					pinsVeinsArray[i].SetActive(false);
+					pinsVeinsDiscArray[i].GetComponent<Collider>().enabled = false;
 				}
 				groupVeinsPinsToggleEnabled = false;
 				pinsVeinsToggleIsOn = false;
 			}
 			else if (groupName == "Arteries")
 			{
-				for (num = 0; num < Extensions.get_length((Array)pinsArteriesArray); num++)
+				for (int i = 0; i < pinsArteriesArray.Length; i++)
 				{
-					pinsArteriesArray[num].SetActive(false);
-					pinsArteriesDiscArray[num].GetComponent<Collider>().enabled = false;
+					pinsArteriesArray[i].SetActive(false);
+					pinsArteriesDiscArray[i].GetComponent<Collider>().enabled = false;
 				}
 				groupArteriesPinsToggleEnabled = false;
 				pinsArteriesToggleIsOn = false;
@@ -151,20 +149,20 @@ public partial class Camera_Script : MonoBehaviour
 		povButton3.SetActive(false);
 		povButton4.SetActive(false);
 		povButton5.SetActive(false);
-		ArrayList arrayList = povReadDB();
-		int num = 0;
-		if (arrayList.Count > 0)
+		ArrayList povArrayList = povReadDB();
+		int povButtonN = 0;
+		if (povArrayList.Count > 0)
 		{
 			// The "All" button shows only when at least one row exists. Its active state later
 			// chooses the one-row or two-row panel animation.
 			povButtonAll.SetActive(true);
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(arrayList);
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(povArrayList);
 			while (enumerator.MoveNext())
 			{
-				ArrayList arrayList2 = (ArrayList)((!(enumerator.Current is ArrayList)) ? RuntimeServices.Coerce(enumerator.Current, typeof(ArrayList)) : enumerator.Current);
-				int num2 = RuntimeServices.UnboxInt32(arrayList2[0]);
-				UnityRuntimeServices.Update(enumerator, arrayList2);
-				string text = null;
+				ArrayList povRow = (ArrayList)((!(enumerator.Current is ArrayList)) ? RuntimeServices.Coerce(enumerator.Current, typeof(ArrayList)) : enumerator.Current);
+				int povNumber = RuntimeServices.UnboxInt32(povRow[0]);
+				UnityRuntimeServices.Update(enumerator, povRow);
+				string povLabel = null;
 				int index;
 				// Each row from povReadDB holds the POV number at index 0 and one label per
 				// language after it. For example, "de" reads index 4, and any unlisted language
@@ -209,44 +207,44 @@ public partial class Camera_Script : MonoBehaviour
 				{
 					index = 1;
 				}
-				text = CoerceToString(arrayList2[index]);
-				UnityRuntimeServices.Update(enumerator, arrayList2);
-				num++;
+				povLabel = CoerceToString(povRow[index]);
+				UnityRuntimeServices.Update(enumerator, povRow);
+				povButtonN++;
 				// Only the first five rows get a button. Later rows are still read but not shown.
-				if (num == 1)
+				if (povButtonN == 1)
 				{
 					povButton1.SetActive(true);
-					((Image)povButton1.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + num2, typeof(Sprite)) as Sprite;
-					((Text)povButton1Text.GetComponent(typeof(Text))).text = text;
-					AddListenerPov((Button)povButton1.GetComponent(typeof(Button)), num2, 1);
+					((Image)povButton1.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + povNumber, typeof(Sprite)) as Sprite;
+					((Text)povButton1Text.GetComponent(typeof(Text))).text = povLabel;
+					AddListenerPov((Button)povButton1.GetComponent(typeof(Button)), povNumber, 1);
 				}
-				else if (num == 2)
+				else if (povButtonN == 2)
 				{
 					povButton2.SetActive(true);
-					((Image)povButton2.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + num2, typeof(Sprite)) as Sprite;
-					((Text)povButton2Text.GetComponent(typeof(Text))).text = text;
-					AddListenerPov((Button)povButton2.GetComponent(typeof(Button)), num2, 2);
+					((Image)povButton2.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + povNumber, typeof(Sprite)) as Sprite;
+					((Text)povButton2Text.GetComponent(typeof(Text))).text = povLabel;
+					AddListenerPov((Button)povButton2.GetComponent(typeof(Button)), povNumber, 2);
 				}
-				else if (num == 3)
+				else if (povButtonN == 3)
 				{
 					povButton3.SetActive(true);
-					((Image)povButton3.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + num2, typeof(Sprite)) as Sprite;
-					((Text)povButton3Text.GetComponent(typeof(Text))).text = text;
-					AddListenerPov((Button)povButton3.GetComponent(typeof(Button)), num2, 3);
+					((Image)povButton3.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + povNumber, typeof(Sprite)) as Sprite;
+					((Text)povButton3Text.GetComponent(typeof(Text))).text = povLabel;
+					AddListenerPov((Button)povButton3.GetComponent(typeof(Button)), povNumber, 3);
 				}
-				else if (num == 4)
+				else if (povButtonN == 4)
 				{
 					povButton4.SetActive(true);
-					((Image)povButton4.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + num2, typeof(Sprite)) as Sprite;
-					((Text)povButton4Text.GetComponent(typeof(Text))).text = text;
-					AddListenerPov((Button)povButton4.GetComponent(typeof(Button)), num2, 4);
+					((Image)povButton4.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + povNumber, typeof(Sprite)) as Sprite;
+					((Text)povButton4Text.GetComponent(typeof(Text))).text = povLabel;
+					AddListenerPov((Button)povButton4.GetComponent(typeof(Button)), povNumber, 4);
 				}
-				else if (num == 5)
+				else if (povButtonN == 5)
 				{
 					povButton5.SetActive(true);
-					((Image)povButton5.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + num2, typeof(Sprite)) as Sprite;
-					((Text)povButton5Text.GetComponent(typeof(Text))).text = text;
-					AddListenerPov((Button)povButton5.GetComponent(typeof(Button)), num2, 5);
+					((Image)povButton5.GetComponent(typeof(Image))).sprite = Resources.Load("UI/Pov Icons/pov_icon_" + povNumber, typeof(Sprite)) as Sprite;
+					((Text)povButton5Text.GetComponent(typeof(Text))).text = povLabel;
+					AddListenerPov((Button)povButton5.GetComponent(typeof(Button)), povNumber, 5);
 				}
 			}
 		}
@@ -257,37 +255,37 @@ public partial class Camera_Script : MonoBehaviour
 		if (antView)
 		{
 			((Selectable)povAntButton.GetComponent(typeof(Button))).interactable = false;
-			((Image)povAntButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
+			((Image)povAntButton.GetComponent(typeof(Image))).color = new Color(1f, 1f, 1f);
 			((Text)povAntButtonText.GetComponent(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
 		else if (posView)
 		{
 			((Selectable)povPosButton.GetComponent(typeof(Button))).interactable = false;
-			((Image)povPosButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
+			((Image)povPosButton.GetComponent(typeof(Image))).color = new Color(1f, 1f, 1f);
 			((Text)povPosButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
 		else if (latView)
 		{
 			((Selectable)povLatButton.GetComponent(typeof(Button))).interactable = false;
-			((Image)povLatButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
+			((Image)povLatButton.GetComponent(typeof(Image))).color = new Color(1f, 1f, 1f);
 			((Text)povLatButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
 		else if (medView)
 		{
 			((Selectable)povMedButton.GetComponent(typeof(Button))).interactable = false;
-			((Image)povMedButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
+			((Image)povMedButton.GetComponent(typeof(Image))).color = new Color(1f, 1f, 1f);
 			((Text)povMedButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
 		else if (supView)
 		{
 			((Selectable)povSupButton.GetComponent(typeof(Button))).interactable = false;
-			((Image)povSupButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
+			((Image)povSupButton.GetComponent(typeof(Image))).color = new Color(1f, 1f, 1f);
 			((Text)povSupButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
 		else if (infView)
 		{
 			((Selectable)povInfButton.GetComponent(typeof(Button))).interactable = false;
-			((Image)povInfButton.GetComponent(typeof(Image))).color = new Color((float)1, (float)1, (float)1);
+			((Image)povInfButton.GetComponent(typeof(Image))).color = new Color(1f, 1f, 1f);
 			((Text)povInfButton.GetComponentInChildren(typeof(Text))).color = new Color(0.25f, 0.25f, 0.25f);
 		}
 	}
@@ -313,9 +311,9 @@ public partial class Camera_Script : MonoBehaviour
 		if (isTouchDevice && !(deviceSize >= 5.2f))
 		{
 			Component[] texts = GameObject.Find("POV Row 2 Panel").GetComponentsInChildren(typeof(Text));
-			for (int num = 0; num < texts.Length; num++)
+			for (int i = 0; i < texts.Length; i++)
 			{
-				((Behaviour)((Text)texts[num])).enabled = false;
+				((Text)texts[i]).enabled = false;
 			}
 		}
 		// This relies on createPovButtons having just set povButtonAll, so the animation matches
@@ -334,10 +332,9 @@ public partial class Camera_Script : MonoBehaviour
 
 	public virtual void hidePovPanel()
 	{
-		bool activeSelf = povButtonAll.activeSelf;
 		// The hide animation must match the show animation, so it reads the same povButtonAll
 		// state that showPovPanel used.
-		if (activeSelf)
+		if (povButtonAll.activeSelf)
 		{
 			((Animator)povPanel.GetComponent(typeof(Animator))).Play("POVPanelHide2Rows", -1, 0f);
 		}

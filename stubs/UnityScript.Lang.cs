@@ -1,5 +1,5 @@
 // Small working replacement of UnityScript.Lang (UnityScript's runtime, not served by NuGet): the
-// growable Array, the length extension and the foreach helpers that the converted scripts call.
+// growable Array and the foreach helpers that the converted scripts call.
 using System;
 using System.Collections;
 
@@ -24,11 +24,6 @@ namespace UnityScript.Lang
         }
 
         public IEnumerator GetEnumerator() => items.GetEnumerator();
-    }
-
-    public static class Extensions
-    {
-        public static int get_length(System.Array a) => a.Length;
     }
 
     public static class UnityRuntimeServices
