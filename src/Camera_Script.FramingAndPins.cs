@@ -274,12 +274,12 @@ public partial class Camera_Script : MonoBehaviour
 	public virtual void calculateFOV()
 	{
 		vFOV = Camera.main.fieldOfView;
-		vFOVInRads = vFOV * 0.017453292f;
+		vFOVInRads = vFOV * Mathf.Deg2Rad;
 		// The horizontal FOV comes from the vertical FOV and the aspect ratio. Example: vFOV 60 at
 		// 16:9 gives tan 30° = 0.577, times 1.778 = 1.026, so atan is 45.7° and hFOV is about
 		// 91.5°.
 		hFOVInRads = 2f * Mathf.Atan(Mathf.Tan(vFOVInRads / 2f) * Camera.main.aspect);
-		hFOV = hFOVInRads * 57.29578f;
+		hFOV = hFOVInRads * Mathf.Rad2Deg;
 	}
 
 	public virtual void frameItemCamera()
@@ -297,7 +297,7 @@ public partial class Camera_Script : MonoBehaviour
 		// Distance is extent / tan(fov/2) plus half the depth, negated so the camera sits on the
 		// negative Z side. Example: vertical extent 0.5, vFOV 60 gives 0.5 / 0.577 = 0.866; with
 		// depth 0.7 that is -(0.866 + 0.35) = -1.216.
-		cameraPosZ = ((!(itemHorizExtent / itemVertExtent <= width / height)) ? (0f - (itemHorizExtent * (1f / Mathf.Tan(hFOV / 2f * 0.017453292f)) + Mathf.Abs((maxBoundingBoxZ - minBoundingBoxZ) / 2f))) : (0f - (itemVertExtent * (1f / Mathf.Tan(vFOV / 2f * 0.017453292f)) + Mathf.Abs((maxBoundingBoxZ - minBoundingBoxZ) / 2f))));
+		cameraPosZ = ((!(itemHorizExtent / itemVertExtent <= width / height)) ? (0f - (itemHorizExtent * (1f / Mathf.Tan(hFOV / 2f * Mathf.Deg2Rad)) + Mathf.Abs((maxBoundingBoxZ - minBoundingBoxZ) / 2f))) : (0f - (itemVertExtent * (1f / Mathf.Tan(vFOV / 2f * Mathf.Deg2Rad)) + Mathf.Abs((maxBoundingBoxZ - minBoundingBoxZ) / 2f))));
 		// In region mode the camera snaps to the framed position at once and the rotation is
 		// reset. Otherwise only framingItem is set, and the camera is not moved here.
 		if (regionsIndex)

@@ -14,7 +14,7 @@ public partial class Camera_Script : MonoBehaviour
     public virtual void musclesLayerMore(){
 
         deselectAll();
-        int musArr;
+        int muscleId;
         int musclesLayer;
         string modelName;
         int finalMusNr;
@@ -28,15 +28,15 @@ public partial class Camera_Script : MonoBehaviour
             singleLayerLess = false;
             musclesLayerLessButton.GetComponent<Button>().interactable = true;
             muscleLayerFound =  false;
-            foreach (ArrayList tempArr in musclesLayersArrayList){
-                musArr = (int)tempArr[0];
-                musclesLayer = (int)tempArr[1];
+            foreach (ArrayList layerRow in musclesLayersArrayList){
+                muscleId = (int)layerRow[0];
+                musclesLayer = (int)layerRow[1];
                 for(int i = 0; i < musclesModelsVisibleArray.Length ; i++){
                     modelName = musclesModelsVisibleArray[i].name;
                     // The muscle number is everything after the first five characters. A name like
                     // "Mus_V12" gives 12. int.Parse throws if that remainder is not all digits.
                     finalMusNr = int.Parse(modelName.Substring(5,modelName.Length-5));
-                    if (finalMusNr == musArr){
+                    if (finalMusNr == muscleId){
                         // Only layer currentMusclesLayer+1 is shown. Muscles from every other
                         // layer are hidden, along with the colliders of their Mus_MH counterparts.
                         if (musclesLayer == currentMusclesLayer+1){
@@ -74,15 +74,15 @@ public partial class Camera_Script : MonoBehaviour
         }else if (musclesLayersMode == "multiLayers"){
             musclesLayerLessButton.GetComponent<Button>().interactable = true;
             muscleLayerFound =  false;
-            foreach (ArrayList tempArr in musclesLayersArrayList){
-                musArr = (int)tempArr[0];
-                musclesLayer = (int)tempArr[1];
+            foreach (ArrayList layerRow in musclesLayersArrayList){
+                muscleId = (int)layerRow[0];
+                musclesLayer = (int)layerRow[1];
                 for(int i = 0; i < musclesModelsVisibleArray.Length ; i++){
                     modelName = musclesModelsVisibleArray[i].name;
                     finalMusNr = int.Parse(modelName.Substring(5,modelName.Length-5));
                     // Nothing is hidden here. Each step only adds the next layer's muscles, so
                     // layers build up.
-                    if (finalMusNr == musArr && musclesLayer == currentMusclesLayer+1){
+                    if (finalMusNr == muscleId && musclesLayer == currentMusclesLayer+1){
                         muscleLayerFound =  true;
                         musclesModelsVisibleArray[i].SetActive(true);
                         for(int k = 0; k < musclesModelsHiddenArray.Length ; k++){

@@ -189,22 +189,22 @@ public partial class Camera_Script : MonoBehaviour
 		{
 			muscleId = Convert.ToInt32(m[0]);
 			muscleLayer = Convert.ToInt32(m[1]);
-			for (int k = 0; k < (musclesModelsVisibleArray.Length - 1) + 1; k++)
+			for (int k = 0; k < musclesModelsVisibleArray.Length; k++)
 			{
-				string musIndex = musclesModelsVisibleArray[k].name;
+				string modelName = musclesModelsVisibleArray[k].name;
 				// Model names are read as a five-character prefix followed by the muscle id, so
 				// with the prefix "Mus_M", "Mus_M12" gives 12; a name without a numeric tail makes
 				// int.Parse throw.
-				int musIndex2 = int.Parse(musIndex.Substring(5, musIndex.Length - 5));
-				if (musIndex2 == muscleId)
+				int chosenMusIndex = int.Parse(modelName.Substring(5, modelName.Length - 5));
+				if (chosenMusIndex == muscleId)
 				{
 					musclesModelsVisibleArray[k].SetActive(true);
-					for (int l = 0; l < (musclesModelsHiddenArray.Length - 1) + 1; l++)
+					for (int l = 0; l < musclesModelsHiddenArray.Length; l++)
 					{
 						// Each visible model is paired by name with a hidden model "Mus_MH" plus
 						// the same id, and that hidden model's collider is toggled along with the
 						// visible model.
-						if (musclesModelsHiddenArray[l].name == "Mus_MH" + musIndex2)
+						if (musclesModelsHiddenArray[l].name == "Mus_MH" + chosenMusIndex)
 						{
 							musclesModelsHiddenArray[l].GetComponent<Collider>().enabled = true;
 						}
@@ -249,7 +249,7 @@ public partial class Camera_Script : MonoBehaviour
 		((UnityEngine.UI.Button)unhideAllButtonText.GetComponent(typeof(UnityEngine.UI.Button))).interactable = true;
 		int muscleId = default(int);
 		int muscleLayer = default(int);
-		string musIndex = null;
+		string modelName = null;
 		int chosenMusIndex = default(int);
 		if (musclesLayersMode == "singleLayer")
 		{
@@ -275,10 +275,10 @@ public partial class Camera_Script : MonoBehaviour
 				{
 					muscleId = Convert.ToInt32(m[0]);
 					muscleLayer = Convert.ToInt32(m[1]);
-					for (int k = 0; k < (musclesModelsVisibleArray.Length - 1) + 1; k++)
+					for (int k = 0; k < musclesModelsVisibleArray.Length; k++)
 					{
-						musIndex = musclesModelsVisibleArray[k].name;
-						chosenMusIndex = int.Parse(musIndex.Substring(5, musIndex.Length - 5));
+						modelName = musclesModelsVisibleArray[k].name;
+						chosenMusIndex = int.Parse(modelName.Substring(5, modelName.Length - 5));
 						if (chosenMusIndex == muscleId)
 						{
 							// In single-layer mode only the muscles of currentMusclesLayer stay
@@ -288,7 +288,7 @@ public partial class Camera_Script : MonoBehaviour
 								if (musclesModelsVisibleArray[k].activeSelf)
 								{
 									musclesModelsVisibleArray[k].SetActive(false);
-									for (int l = 0; l < (musclesModelsHiddenArray.Length - 1) + 1; l++)
+									for (int l = 0; l < musclesModelsHiddenArray.Length; l++)
 									{
 										if (musclesModelsHiddenArray[l].name == "Mus_MH" + chosenMusIndex)
 										{
@@ -300,11 +300,11 @@ public partial class Camera_Script : MonoBehaviour
 							else if (muscleLayer == currentMusclesLayer)
 							{
 								musclesModelsVisibleArray[k].SetActive(true);
-								for (int m2 = 0; m2 < (musclesModelsHiddenArray.Length - 1) + 1; m2++)
+								for (int j = 0; j < musclesModelsHiddenArray.Length; j++)
 								{
-									if (musclesModelsHiddenArray[m2].name == "Mus_MH" + chosenMusIndex)
+									if (musclesModelsHiddenArray[j].name == "Mus_MH" + chosenMusIndex)
 									{
-										musclesModelsHiddenArray[m2].GetComponent<Collider>().enabled = true;
+										musclesModelsHiddenArray[j].GetComponent<Collider>().enabled = true;
 									}
 								}
 								muscleLayerFound = true;
@@ -347,19 +347,19 @@ public partial class Camera_Script : MonoBehaviour
 				{
 					muscleId = Convert.ToInt32(m[0]);
 					muscleLayer = Convert.ToInt32(m[1]);
-					for (int m2 = 0; m2 < (musclesModelsVisibleArray.Length - 1) + 1; m2++)
+					for (int j = 0; j < musclesModelsVisibleArray.Length; j++)
 					{
-						musIndex = musclesModelsVisibleArray[m2].name;
-						chosenMusIndex = int.Parse(musIndex.Substring(5, musIndex.Length - 5));
+						modelName = musclesModelsVisibleArray[j].name;
+						chosenMusIndex = int.Parse(modelName.Substring(5, modelName.Length - 5));
 						// In multi-layer mode every muscle above the new layer is removed, and
 						// lower layers are left as they are, so the removal adds up over repeated
 						// calls.
 						if (chosenMusIndex == muscleId && muscleLayer > currentMusclesLayer)
 						{
-							if (musclesModelsVisibleArray[m2].activeSelf)
+							if (musclesModelsVisibleArray[j].activeSelf)
 							{
-								musclesModelsVisibleArray[m2].SetActive(false);
-								for (int n = 0; n < (musclesModelsHiddenArray.Length - 1) + 1; n++)
+								musclesModelsVisibleArray[j].SetActive(false);
+								for (int n = 0; n < musclesModelsHiddenArray.Length; n++)
 								{
 									if (musclesModelsHiddenArray[n].name == "Mus_MH" + chosenMusIndex)
 									{

@@ -466,15 +466,15 @@ public partial class Camera_Script : MonoBehaviour
 	public void FramePov(int pov_n, int povButtonN)
 	{
 		Debug.Log("pov_n: " + pov_n);
-		GameObject an = GameObject.Find("Pov_" + pov_n);
+		GameObject pov = GameObject.Find("Pov_" + pov_n);
 
 		cameraStartPos = Camera.main.transform.position;
-		maxBoundingBoxX = an.GetComponent<Renderer>().bounds.max.x;
-		minBoundingBoxX = an.GetComponent<Renderer>().bounds.min.x;
-		maxBoundingBoxY = an.GetComponent<Renderer>().bounds.max.y;
-		minBoundingBoxY = an.GetComponent<Renderer>().bounds.min.y;
-		maxBoundingBoxZ = an.GetComponent<Renderer>().bounds.max.z;
-		minBoundingBoxZ = an.GetComponent<Renderer>().bounds.min.z;
+		maxBoundingBoxX = pov.GetComponent<Renderer>().bounds.max.x;
+		minBoundingBoxX = pov.GetComponent<Renderer>().bounds.min.x;
+		maxBoundingBoxY = pov.GetComponent<Renderer>().bounds.max.y;
+		minBoundingBoxY = pov.GetComponent<Renderer>().bounds.min.y;
+		maxBoundingBoxZ = pov.GetComponent<Renderer>().bounds.max.z;
+		minBoundingBoxZ = pov.GetComponent<Renderer>().bounds.min.z;
 
 
 		frameItemCamera();
