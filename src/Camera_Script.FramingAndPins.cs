@@ -30,17 +30,17 @@ public partial class Camera_Script : MonoBehaviour
 			itemSolo = true;
 			allFramed = false;
 			selectedWithDoubleClick = true;
-			((UI.Button)musclesLayersModeButton.GetComponent(typeof(UI.Button))).interactable = false;
-			Color color = ((UI.Text)musclesLayersModeButtonText.GetComponent(typeof(UI.Text))).color;
+			musclesLayersModeButton.GetComponent<UI.Button>().interactable = false;
+			Color color = musclesLayersModeButtonText.GetComponent<UI.Text>().color;
 			// Alpha 0.2 dims the label of the disabled layer-mode button.
 			color.a = 0.2f;
-			((UI.Text)musclesLayersModeButtonText.GetComponent(typeof(UI.Text))).color = color;
-			((UI.Button)musclesLayerMoreButton.GetComponent(typeof(UI.Button))).interactable = false;
-			((UI.Button)musclesLayerLessButton.GetComponent(typeof(UI.Button))).interactable = false;
-			((UI.Button)unhideAllButton.GetComponent(typeof(UI.Button))).interactable = true;
-			((UI.Button)unhideAllButtonText.GetComponent(typeof(UI.Button))).interactable = true;
-			((UI.Button)hideButton.GetComponent(typeof(UI.Button))).interactable = false;
-			((UI.Button)hideButtonText.GetComponent(typeof(UI.Button))).interactable = false;
+			musclesLayersModeButtonText.GetComponent<UI.Text>().color = color;
+			musclesLayerMoreButton.GetComponent<UI.Button>().interactable = false;
+			musclesLayerLessButton.GetComponent<UI.Button>().interactable = false;
+			unhideAllButton.GetComponent<UI.Button>().interactable = true;
+			unhideAllButtonText.GetComponent<UI.Button>().interactable = true;
+			hideButton.GetComponent<UI.Button>().interactable = false;
+			hideButtonText.GetComponent<UI.Button>().interactable = false;
 			int i = default(int);
 			// Bones are hidden only when a bone is isolated. Other systems are always hidden
 			// except the object whose name matches selectedModelName. Group ids used here: 1
@@ -162,8 +162,8 @@ public partial class Camera_Script : MonoBehaviour
 			// HidePins deactivates every pin, resets the pin colours and clears pinSelected. The
 			// loops below then bring back only the isolated group's pins.
 			HidePins();
-			((UI.Button)pinsButton.GetComponent(typeof(UI.Button))).interactable = false;
-			((UI.Button)pinsButtonText.GetComponent(typeof(UI.Button))).interactable = false;
+			pinsButton.GetComponent<UI.Button>().interactable = false;
+			pinsButtonText.GetComponent<UI.Button>().interactable = false;
 			if (modelGroupId == 1)
 			{
 				i = 0;
@@ -178,8 +178,8 @@ public partial class Camera_Script : MonoBehaviour
 					// button disabled.
 					if (pinsBonesArray[i].activeInHierarchy)
 					{
-						((UI.Button)pinsButton.GetComponent(typeof(UI.Button))).interactable = true;
-						((UI.Button)pinsButtonText.GetComponent(typeof(UI.Button))).interactable = true;
+						pinsButton.GetComponent<UI.Button>().interactable = true;
+						pinsButtonText.GetComponent<UI.Button>().interactable = true;
 					}
 					i++;
 				}
@@ -193,8 +193,8 @@ public partial class Camera_Script : MonoBehaviour
 					pinsMusclesDiscArray[i].GetComponent<Collider>().enabled = true;
 					if (pinsMusclesArray[i].activeInHierarchy)
 					{
-						((UI.Button)pinsButton.GetComponent(typeof(UI.Button))).interactable = true;
-						((UI.Button)pinsButtonText.GetComponent(typeof(UI.Button))).interactable = true;
+						pinsButton.GetComponent<UI.Button>().interactable = true;
+						pinsButtonText.GetComponent<UI.Button>().interactable = true;
 					}
 					i++;
 				}
@@ -208,8 +208,8 @@ public partial class Camera_Script : MonoBehaviour
 					pinsNervesDiscArray[i].GetComponent<Collider>().enabled = true;
 					if (pinsNervesArray[i].activeInHierarchy)
 					{
-						((UI.Button)pinsButton.GetComponent(typeof(UI.Button))).interactable = true;
-						((UI.Button)pinsButtonText.GetComponent(typeof(UI.Button))).interactable = true;
+						pinsButton.GetComponent<UI.Button>().interactable = true;
+						pinsButtonText.GetComponent<UI.Button>().interactable = true;
 					}
 					i++;
 				}
@@ -223,8 +223,8 @@ public partial class Camera_Script : MonoBehaviour
 					pinsVeinsDiscArray[i].GetComponent<Collider>().enabled = true;
 					if (pinsVeinsArray[i].activeInHierarchy)
 					{
-						((UI.Button)pinsButton.GetComponent(typeof(UI.Button))).interactable = true;
-						((UI.Button)pinsButtonText.GetComponent(typeof(UI.Button))).interactable = true;
+						pinsButton.GetComponent<UI.Button>().interactable = true;
+						pinsButtonText.GetComponent<UI.Button>().interactable = true;
 					}
 					i++;
 				}
@@ -238,8 +238,8 @@ public partial class Camera_Script : MonoBehaviour
 					pinsArteriesDiscArray[i].GetComponent<Collider>().enabled = true;
 					if (pinsArteriesArray[i].activeInHierarchy)
 					{
-						((UI.Button)pinsButton.GetComponent(typeof(UI.Button))).interactable = true;
-						((UI.Button)pinsButtonText.GetComponent(typeof(UI.Button))).interactable = true;
+						pinsButton.GetComponent<UI.Button>().interactable = true;
+						pinsButtonText.GetComponent<UI.Button>().interactable = true;
 					}
 					i++;
 				}
@@ -492,16 +492,16 @@ public partial class Camera_Script : MonoBehaviour
 			// updatePinScaling follows pin visibility.
 			updatePinScaling = true;
 			pinsVisible = true;
-			((UI.Text)pinsButton.GetComponentInChildren(typeof(UI.Text))).text = pinsButtonTextHide;
-			((UI.Image)pinsButton.GetComponent(typeof(UI.Image))).color = new Color(1f, 0.93f, 0.15f);
+			pinsButton.GetComponentInChildren<UI.Text>().text = pinsButtonTextHide;
+			pinsButton.GetComponent<UI.Image>().color = new Color(1f, 0.93f, 0.15f);
 			ShowPins();
 		}
 		else
 		{
 			updatePinScaling = false;
 			pinsVisible = false;
-			((UI.Text)pinsButton.GetComponentInChildren(typeof(UI.Text))).text = pinsButtonTextShow;
-			((UI.Image)pinsButton.GetComponent(typeof(UI.Image))).color = new Color(1f, 1f, 1f);
+			pinsButton.GetComponentInChildren<UI.Text>().text = pinsButtonTextShow;
+			pinsButton.GetComponent<UI.Image>().color = new Color(1f, 1f, 1f);
 			// This check must come before HidePins, because HidePins clears pinSelected.
 			if (pinSelected)
 			{
@@ -537,10 +537,10 @@ public partial class Camera_Script : MonoBehaviour
 					allVisibleModelsArray.RemoveAt(i);
 				}
 			}
-			((UI.Button)unhideAllButton.GetComponent(typeof(UI.Button))).interactable = true;
-			((UI.Button)unhideAllButtonText.GetComponent(typeof(UI.Button))).interactable = true;
-			((UI.Button)hideButton.GetComponent(typeof(UI.Button))).interactable = false;
-			((UI.Button)hideButtonText.GetComponent(typeof(UI.Button))).interactable = false;
+			unhideAllButton.GetComponent<UI.Button>().interactable = true;
+			unhideAllButtonText.GetComponent<UI.Button>().interactable = true;
+			hideButton.GetComponent<UI.Button>().interactable = false;
+			hideButtonText.GetComponent<UI.Button>().interactable = false;
 		}
 	}
 }

@@ -40,8 +40,8 @@ public partial class Camera_Script : MonoBehaviour
                 // the new ones load.
                 owner.hideDetailsPanel();
                 owner.musclesDetailsPanelIsOpen = false;
-                ((Image) owner.expandDetailsButton.GetComponent(typeof(Image))).sprite = Resources.Load("UI/UI Textures/FreccettaOpen", typeof(Sprite)) as Sprite;
-                ((Text) owner.expandDetailsButtonText.GetComponent(typeof(Text))).text = owner.expandDetailsButtonOpenLocalText;
+                owner.expandDetailsButton.GetComponent<Image>().sprite = Resources.Load("UI/UI Textures/FreccettaOpen", typeof(Sprite)) as Sprite;
+                owner.expandDetailsButtonText.GetComponent<Text>().text = owner.expandDetailsButtonOpenLocalText;
                 // The gallery button is off by default and only turns on when the gallery query
                 // returns at least one row.
                 owner.detailsNameGalleryButton.SetActive(false);
@@ -139,7 +139,7 @@ public partial class Camera_Script : MonoBehaviour
                             UnityRuntimeServices.Update(secondaryEnumerator, secondaryRow);
                         }
                         owner.detailName2Text.SetActive(true);
-                        ((Text) owner.detailName2Text.GetComponent(typeof(Text))).text = secondaryName;
+                        owner.detailName2Text.GetComponent<Text>().text = secondaryName;
                     }
                     else
                     {
@@ -227,14 +227,14 @@ public partial class Camera_Script : MonoBehaviour
                             UnityRuntimeServices.Update(pinSecondaryEnumerator, pinSecondaryRow);
                         }
                         owner.detailName2Text.SetActive(true);
-                        ((Text) owner.detailName2Text.GetComponent(typeof(Text))).text = secondaryName;
+                        owner.detailName2Text.GetComponent<Text>().text = secondaryName;
                     }
                     else
                     {
                         owner.detailName2Text.SetActive(false);
                     }
                 }
-                ((RectTransform) owner.detailsPanel.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2((float) (-500), (float) 0);
+                owner.detailsPanel.GetComponent<RectTransform>().sizeDelta = new Vector2(-500, 0);
                 // The width is set before the 0.1 s wait, so the panel is activated in state 2
                 // with its starting size already applied.
                 return Yield(2, new WaitForSeconds(0.1f));

@@ -14,20 +14,20 @@ public partial class Camera_Script : MonoBehaviour {
 			}
 			// progress runs 0..1. "{0:###}" rounds to a whole percent, so 0.456 shows 46.
 			if (loading) {
-				((Text) loadingSceneText.GetComponent(typeof(Text))).text = string.Format(loadingText + " {0:###} {1}", levelLoaded.progress * 100, "%");
+				loadingSceneText.GetComponent<Text>().text = string.Format(loadingText + " {0:###} {1}", levelLoaded.progress * 100, "%");
 			}
 			if (menuSystems.activeSelf) {
 				// Compares the panel width in screen pixels (rect width × canvas scale) against
 				// the screen. 800 × 1.5 = 1200 > 1024 turns scrolling on and starts at the left
 				// edge. A width exactly equal to the screen changes neither state.
-				if (!((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal && !(((RectTransform) systemsPanel.GetComponent(typeof(RectTransform))).rect.width * menuSystemsCanvas.scaleFactor <= Screen.width)) {
-				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal = true;
-				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontalScrollbar.value = 0;
+				if (!menuSystemsScrollRect.GetComponent<ScrollRect>().horizontal && !(systemsPanel.GetComponent<RectTransform>().rect.width * menuSystemsCanvas.scaleFactor <= Screen.width)) {
+				menuSystemsScrollRect.GetComponent<ScrollRect>().horizontal = true;
+				menuSystemsScrollRect.GetComponent<ScrollRect>().horizontalScrollbar.value = 0;
 				menuSystemsScrollbar.SetActive(true);
 				} else
-				if (((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal && !(((RectTransform) systemsPanel.GetComponent(typeof(RectTransform))).rect.width * menuSystemsCanvas.scaleFactor >= Screen.width)) {
-				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontal = false;
-				((ScrollRect) menuSystemsScrollRect.GetComponent(typeof(ScrollRect))).horizontalScrollbar.value = 0.5f;
+				if (menuSystemsScrollRect.GetComponent<ScrollRect>().horizontal && !(systemsPanel.GetComponent<RectTransform>().rect.width * menuSystemsCanvas.scaleFactor >= Screen.width)) {
+				menuSystemsScrollRect.GetComponent<ScrollRect>().horizontal = false;
+				menuSystemsScrollRect.GetComponent<ScrollRect>().horizontalScrollbar.value = 0.5f;
 				menuSystemsScrollbar.SetActive(false);
 				}
 			}
@@ -35,10 +35,10 @@ public partial class Camera_Script : MonoBehaviour {
 				// Scaling by 400 divided by the panel height makes the opening last height/400
 				// seconds. A 200-unit name panel opens in 0.5 s. SmoothStep clamps the time to
 				// 0..1.
-				detailsPanelAniTime += Time.deltaTime * 400 / ((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height;
-				((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(-500, Mathf.Lerp(0, ((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height, Mathf.SmoothStep(0, 1, detailsPanelAniTime)));
-				((RectTransform) expandDetailsButton.GetComponent(typeof(RectTransform))).anchoredPosition = new Vector2(0, Mathf.Lerp(-25 * menuSystemsCanvas.scaleFactor, -((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height + -25 * menuSystemsCanvas.scaleFactor, Mathf.SmoothStep(0, 1, detailsPanelAniTime)));
-				if (!(((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).rect.height < ((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height)) {
+				detailsPanelAniTime += Time.deltaTime * 400 / namePanel.GetComponent<RectTransform>().rect.height;
+				detailsPanel.GetComponent<RectTransform>().sizeDelta = new Vector2(-500, Mathf.Lerp(0, namePanel.GetComponent<RectTransform>().rect.height, Mathf.SmoothStep(0, 1, detailsPanelAniTime)));
+				expandDetailsButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, Mathf.Lerp(-25 * menuSystemsCanvas.scaleFactor, -namePanel.GetComponent<RectTransform>().rect.height + -25 * menuSystemsCanvas.scaleFactor, Mathf.SmoothStep(0, 1, detailsPanelAniTime)));
+				if (!(detailsPanel.GetComponent<RectTransform>().rect.height < namePanel.GetComponent<RectTransform>().rect.height)) {
 				openDetailsPanel = false;
 				detailsPanelAniTime = 0;
 				}
@@ -47,18 +47,18 @@ public partial class Camera_Script : MonoBehaviour {
 				// Increasing the time by deltaTime*3 makes the muscles panel take about a third of
 				// a second either way. The close branch takes priority when both flags are set.
 				musclesDetailsPanelAniTime += Time.deltaTime * 3;
-				((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(-500, Mathf.Lerp(((RectTransform) detailsContainerPanel.GetComponent(typeof(RectTransform))).rect.height, ((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
-				((RectTransform) expandDetailsButton.GetComponent(typeof(RectTransform))).anchoredPosition = new Vector2(0, Mathf.Lerp(-((RectTransform) detailsContainerPanel.GetComponent(typeof(RectTransform))).rect.height + ((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, -((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height + ((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
-				if (!(((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).rect.height > ((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height)) {
+				detailsPanel.GetComponent<RectTransform>().sizeDelta = new Vector2(-500, Mathf.Lerp(detailsContainerPanel.GetComponent<RectTransform>().rect.height, namePanel.GetComponent<RectTransform>().rect.height, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
+				expandDetailsButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, Mathf.Lerp(-detailsContainerPanel.GetComponent<RectTransform>().rect.height + detailsPanel.GetComponent<RectTransform>().offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, -namePanel.GetComponent<RectTransform>().rect.height + detailsPanel.GetComponent<RectTransform>().offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
+				if (!(detailsPanel.GetComponent<RectTransform>().rect.height > namePanel.GetComponent<RectTransform>().rect.height)) {
 				closeMusclesDetailsPanel = false;
 				musclesDetailsPanelAniTime = 0;
 				}
 			} else
 				if (openMusclesDetailsPanel) {
 				musclesDetailsPanelAniTime += Time.deltaTime * 3;
-				((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).sizeDelta = new Vector2(-500, Mathf.Lerp(((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height, ((RectTransform) detailsContainerPanel.GetComponent(typeof(RectTransform))).rect.height, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
-				((RectTransform) expandDetailsButton.GetComponent(typeof(RectTransform))).anchoredPosition = new Vector2(0, Mathf.Lerp(-((RectTransform) namePanel.GetComponent(typeof(RectTransform))).rect.height + ((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, -((RectTransform) detailsContainerPanel.GetComponent(typeof(RectTransform))).rect.height + ((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
-				if (!(((RectTransform) detailsPanel.GetComponent(typeof(RectTransform))).rect.height < ((RectTransform) detailsContainerPanel.GetComponent(typeof(RectTransform))).rect.height)) {
+				detailsPanel.GetComponent<RectTransform>().sizeDelta = new Vector2(-500, Mathf.Lerp(namePanel.GetComponent<RectTransform>().rect.height, detailsContainerPanel.GetComponent<RectTransform>().rect.height, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
+				expandDetailsButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, Mathf.Lerp(-namePanel.GetComponent<RectTransform>().rect.height + detailsPanel.GetComponent<RectTransform>().offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, -detailsContainerPanel.GetComponent<RectTransform>().rect.height + detailsPanel.GetComponent<RectTransform>().offsetMax.y + -25 * menuSystemsCanvas.scaleFactor, Mathf.SmoothStep(0, 1, musclesDetailsPanelAniTime)));
+				if (!(detailsPanel.GetComponent<RectTransform>().rect.height < detailsContainerPanel.GetComponent<RectTransform>().rect.height)) {
 				openMusclesDetailsPanel = false;
 				musclesDetailsPanelAniTime = 0;
 				}
@@ -323,19 +323,19 @@ public partial class Camera_Script : MonoBehaviour {
 		if (pinSelected) {
 			if (selectedPinTableName == "pins_bones") {
 				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsBonesColor;
-				((Renderer) selectedPinDisc.GetComponent<Renderer>()).material.color = pinsBonesColor;
+				selectedPinDisc.GetComponent<Renderer>().material.color = pinsBonesColor;
 			} else if (selectedPinTableName == "pins_muscles") {
 				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsMusclesColor;
-				((Renderer) selectedPinDisc.GetComponent<Renderer>()).material.color = pinsMusclesColor;
+				selectedPinDisc.GetComponent<Renderer>().material.color = pinsMusclesColor;
 			} else if (selectedPinTableName == "pins_nerves") {
 				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsNervesColor;
-				((Renderer) selectedPinDisc.GetComponent<Renderer>()).material.color = pinsNervesColor;
+				selectedPinDisc.GetComponent<Renderer>().material.color = pinsNervesColor;
 			} else if (selectedPinTableName == "pins_veins") {
 				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsVeinsColor;
-				((Renderer) selectedPinDisc.GetComponent<Renderer>()).material.color = pinsVeinsColor;
+				selectedPinDisc.GetComponent<Renderer>().material.color = pinsVeinsColor;
 			} else if (selectedPinTableName == "pins_arteries") {
 				GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = pinsArteriesColor;
-				((Renderer) selectedPinDisc.GetComponent<Renderer>()).material.color = pinsArteriesColor;
+				selectedPinDisc.GetComponent<Renderer>().material.color = pinsArteriesColor;
 			}
 			pinSelected = false;
 		}
@@ -386,8 +386,8 @@ public partial class Camera_Script : MonoBehaviour {
 		itemSelected = true;
 		pinSelected = false;
 		if (itemSolo == false) {
-			((Selectable) ((UnityEngine.UI.Button) hideButton.GetComponent(typeof(UnityEngine.UI.Button)))).interactable = true;
-			((Selectable) ((UnityEngine.UI.Button) hideButtonText.GetComponent(typeof(UnityEngine.UI.Button)))).interactable = true;
+			hideButton.GetComponent<UnityEngine.UI.Button>().interactable = true;
+			hideButtonText.GetComponent<UnityEngine.UI.Button>().interactable = true;
 		}
 		StartCoroutine_Auto(showDetailsPanel("model"));
 		if (appVersionType == "Lite") {
@@ -404,12 +404,12 @@ public partial class Camera_Script : MonoBehaviour {
 		selectedPinId = int.Parse(a);
 		selectedPinNeedleName = colliderName.Substring(0, 5) + "A" + a;
 		GameObject.Find(selectedPinNeedleName).GetComponent<Renderer>().material.color = selectedPinColor;
-		((Renderer) selectedPinDisc.GetComponent<Renderer>()).material.color = selectedPinColor;
+		selectedPinDisc.GetComponent<Renderer>().material.color = selectedPinColor;
 		noSelection = false;
 		itemSelected = false;
 		pinSelected = true;
 		selectedWithDoubleClick = false;
-		((Animator) selectedPinDisc.GetComponent(typeof(Animator))).Play("PinsSelected", - 1, 0);
+		selectedPinDisc.GetComponent<Animator>().Play("PinsSelected", - 1, 0);
 		StartCoroutine_Auto(showDetailsPanel("pin"));
 		if (appVersionType == "Lite") {
 			showCatfishBanner();
@@ -421,9 +421,9 @@ public partial class Camera_Script : MonoBehaviour {
 			// Turning off interactivity3d makes Update ignore all 3D input until
 			// closeCatfishBanner turns it back on.
 			interactivity3d = false;
-			((Animator) bannerCatfishPanel.GetComponent(typeof(Animator))).Play("FadeIn", - 1, 0);
+			bannerCatfishPanel.GetComponent<Animator>().Play("FadeIn", - 1, 0);
 			showHideInterface();
-			((Animator) GameObject.Find("Hide Interface Button").GetComponent(typeof(Animator))).Play("HideInterfaceButtonHide", - 1, 0);
+			GameObject.Find("Hide Interface Button").GetComponent<Animator>().Play("HideInterfaceButtonHide", - 1, 0);
 			bannerCounter = 14;
 			bannerCatfishVisible = true;
 		}
@@ -431,17 +431,17 @@ public partial class Camera_Script : MonoBehaviour {
 			bannerCounterBlock++;
 			bannerCatfishPanel.SetActive(true);
 			interactivity3d = false;
-			((Animator) bannerCatfishPanel.GetComponent(typeof(Animator))).Play("FadeIn", - 1, 0);
+			bannerCatfishPanel.GetComponent<Animator>().Play("FadeIn", - 1, 0);
 			showHideInterface();
-			((Animator) GameObject.Find("Hide Interface Button").GetComponent(typeof(Animator))).Play("HideInterfaceButtonHide", - 1, 0);
+			GameObject.Find("Hide Interface Button").GetComponent<Animator>().Play("HideInterfaceButtonHide", - 1, 0);
 			bannerCatfishVisible = true;
 		}
 		bannerCounter++;
 	}
 	public virtual void closeCatfishBanner () {
-		((Animator) bannerCatfishPanel.GetComponent(typeof(Animator))).Play("FadeOut", - 1, 0);
+		bannerCatfishPanel.GetComponent<Animator>().Play("FadeOut", - 1, 0);
 		showHideInterface();
-		((Animator) GameObject.Find("Hide Interface Button").GetComponent(typeof(Animator))).Play("HideInterfaceButtonShow", - 1, 0);
+		GameObject.Find("Hide Interface Button").GetComponent<Animator>().Play("HideInterfaceButtonShow", - 1, 0);
 		interactivity3d = true;
 		bannerCatfishVisible = false;
 	}

@@ -72,6 +72,7 @@ namespace UnityEngine
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
         public Component GetComponentInChildren(Type type) => GetComponentsInChildren(type).FirstOrDefault();
+        public T GetComponentInChildren<T>() where T : Component => (T)GetComponentInChildren(typeof(T));
 
         // The object itself and its active children, depth first.
         public Component[] GetComponentsInChildren(Type type)
@@ -115,6 +116,7 @@ namespace UnityEngine
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
+        public T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
         public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
         // A copy for Instantiate; components that hold their own listeners or materials override it.
         internal virtual Component Copy() => (Component)MemberwiseClone();
