@@ -186,8 +186,8 @@ public class ObjRotation_Script : MonoBehaviour
                             // The delta is a fraction of the screen size, so the same swipe across
                             // the screen turns the model by the same amount whatever the
                             // resolution.
-                            dragMagnitudeX = (float)(touchDeltaPosition.x / Screen.width);
-                            dragMagnitudeY = (float)(touchDeltaPosition.y / Screen.height);
+                            dragMagnitudeX = touchDeltaPosition.x / Screen.width;
+                            dragMagnitudeY = touchDeltaPosition.y / Screen.height;
                         }
                         else if (touch.phase == TouchPhase.Stationary)
                         {
